@@ -1,0 +1,39 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ElevatorMove2 : MonoBehaviour {
+	bool flag;
+	public float EndPoint;
+	public GameObject Platform_move;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void FixedUpdate () {
+		// Runs on every physics step from scene start and lowers the platform 0.1 each step while
+		// it is above EndPoint.
+		if (Platform_move.transform.position.y > EndPoint) {
+			Platform_move.transform.position = new Vector3 (Platform_move.transform.position.x, Platform_move.transform.position.y - 0.1f, Platform_move.transform.position.z);
+		}
+	}
+
+	/// <summary>
+	/// Sets flag 0.5 s after the player touches it; the lowering above does not read flag.
+	/// </summary>
+	void OnCollisionEnter(Collision other) {
+
+		if (other.gameObject.name == "Player") {
+			StartCoroutine (Wait());
+		}
+	}
+
+
+	IEnumerator Wait(){
+
+		yield return new WaitForSeconds (0.5f);
+		flag = true;
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Start and Update have empty bodies, so this component does nothing while running.
+/// </summary>
+public class HammerRotation : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+
+}
