@@ -19,8 +19,7 @@ public class GameOverCriteria : MonoBehaviour {
 	void OnEnable(){
 
 		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtlevelno").GetComponent<Text>().text=""+GameLoader.CurretnLevel;
-		// NumberOfTry is indexed with CurretnLevel, not CurretnLevel-1 like the other tables.
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttry").GetComponent<Text>().text=""+GameLoader.NumberOfTry[GameLoader.CurretnLevel];
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttry").GetComponent<Text>().text=""+GameLoader.NumberOfTry[GameLoader.CurretnLevel-1];
 		timeText = GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttimer").GetComponent<Text>();
 		timeText.text = "Time..";
 		print ("Level Number:::::::::"+(GameLoader.CurretnLevel-1));

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Gamp;
 
 public class MusicScript_ : MonoBehaviour {
 	

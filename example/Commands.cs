@@ -1,0 +1,126 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Turns typed commands into what a player's input would do: clicks, slider moves, the ball's
+/// contacts, waiting, and a look at any object. Each input is followed by one frame, as frames keep
+/// running between a player's actions.
+/// </summary>
+public static class Commands
+{
+    const string Ball = "Player/Colli_";
+
+    /// <summary>Called after each frame of a wait.</summary>
+    public static Action FrameEnded;
+
+    /// <summary>Reads commands, one a line, until the input ends or the game quits.</summary>
+    public static void Run(TextReader input)
+    {
+        string line;
+        while (!Engine.HasQuit && (line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            Console.Out.Flush();
+            Console.WriteLine("> " + line);
+            Execute(line);
+        }
+    }
+
+    /// <summary>An object by GameObject names from a root joined by /, active or not.</summary>
+    public static GameObject Find(string path)
+    {
+        var parts = path.Split('/');
+        var t = Engine.Roots.FirstOrDefault(g => g.name == parts[0])?.transform;
+        foreach (var part in parts.Skip(1)) t = t?.Find(part);
+        return t?.gameObject;
+    }
+
+    public static void Execute(string line)
+    {
+        var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        string verb = words[0], arg = words.Length > 1 ? words[1] : "";
+        if (verb == "wait")
+        {
+            Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture), FrameEnded);
+            return;
+        }
+        var args = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var target = args.Length > 0 ? Find(args[0]) : null;
+        if (target == null)
+        {
+            Console.WriteLine(args.Length == 0 ? "usage: click|slide|touch|leave|land|off|show PATH, wait SECONDS" : "no object " + args[0]);
+            return;
+        }
+        if (verb == "show")
+        {
+            Show(target);
+            return;
+        }
+        if (!target.activeInHierarchy)
+        {
+            Console.WriteLine(args[0] + " is not active");
+            return;
+        }
+        switch (verb)
+        {
+            case "click": target.GetComponent<Button>().onClick.Invoke(); break;
+            case "slide": target.GetComponent<Slider>().value = float.Parse(args[1], CultureInfo.InvariantCulture); break;
+            case "touch": Contact(target, args.Length > 1 ? Find(args[1]) : Find(Ball), "OnTriggerEnter"); break;
+            case "leave": Contact(target, args.Length > 1 ? Find(args[1]) : Find(Ball), "OnTriggerExit"); break;
+            case "land": target.SendMessage("OnCollisionEnter", new Collision(Find("Player"))); break;
+            case "off": target.SendMessage("OnCollisionExit", new Collision(Find("Player"))); break;
+            default: Console.WriteLine("unknown command " + verb); return;
+        }
+        string scene = Application.loadedLevelName;
+        Engine.Step();
+        if (scene != Application.loadedLevelName) Engine.Step();
+    }
+
+    /// <summary>Both sides of a trigger contact get the message with the other's collider.</summary>
+    static void Contact(GameObject trigger, GameObject body, string message)
+    {
+        body.SendMessage(message, trigger.GetComponent<Collider>());
+        trigger.SendMessage(message, body.GetComponent<Collider>());
+    }
+
+    /// <summary>What the screen and the inspector would show of the object.</summary>
+    static void Show(GameObject go)
+    {
+        Console.WriteLine($"{go.name}: {(go.activeInHierarchy ? "active" : go.activeSelf ? "active (parent inactive)" : "inactive")}, position {go.transform.position}, tag {go.tag}");
+        foreach (var c in go.GetComponents<Component>())
+        {
+            switch (c)
+            {
+                case Text t: Console.WriteLine($"  Text: \"{t.text}\""); break;
+                case Slider s: Console.WriteLine($"  Slider: value {s.value}, max {s.maxValue}"); break;
+                case Image i: Console.WriteLine($"  Image: sprite {i.sprite?.name ?? "none"}, fill {i.fillAmount}, enabled {i.enabled}"); break;
+                case Renderer r:
+                    var m = r.sharedMaterial;
+                    Console.WriteLine($"  Renderer: material {m.name}, texture {m.mainTexture?.name ?? "none"}, " +
+                        string.Join(", ", m.Colors.Select(kv => kv.Key + " " + kv.Value)));
+                    break;
+                case Rigidbody b: Console.WriteLine($"  Rigidbody: velocity {b.velocity}, mass {b.mass}"); break;
+                case MonoBehaviour mb:
+                    Console.WriteLine($"  {mb.GetType().Name} ({(mb.enabled ? "enabled" : "disabled")})");
+                    foreach (var f in mb.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+                        Console.WriteLine($"    {(f.IsStatic ? "static " : "")}{f.Name} = {Value(f.GetValue(f.IsStatic ? null : mb))}");
+                    break;
+            }
+        }
+    }
+
+    static string Value(object v) => v switch
+    {
+        null => "null",
+        string s => "\"" + s + "\"",
+        IEnumerable e => "[" + string.Join(", ", e.Cast<object>()) + "]",
+        _ => Convert.ToString(v, CultureInfo.InvariantCulture),
+    };
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays its clip each time its canvas is shown. CheckPointPuchase switches it off once the
+/// checkpoint is owned, so that canvas stays silent.
+/// </summary>
+public class CanvasSound : MonoBehaviour {
+	public AudioClip canvasSound;
+
+	void OnEnable () {
+		gameObject.AddComponent<AudioSource> ().PlayOneShot (canvasSound);
+	}
+}
