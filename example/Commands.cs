@@ -78,9 +78,9 @@ public static class Commands
             case "off": target.SendMessage("OnCollisionExit", new Collision(Find("Player"))); break;
             default: Console.WriteLine("unknown command " + verb); return;
         }
-        string scene = Application.loadedLevelName;
+        int loads = Engine.ScenesLoaded;
         Engine.Step();
-        if (scene != Application.loadedLevelName) Engine.Step();
+        if (loads != Engine.ScenesLoaded) Engine.Step();
     }
 
     /// <summary>Both sides of a trigger contact get the message with the other's collider.</summary>

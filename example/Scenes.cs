@@ -131,7 +131,7 @@ public static class Scenes
     {
         var player = Obj("Player", null, true, 0.1f, 0.2f, 0.9f);
         player.tag = "Player";
-        var body = Add<Rigidbody>(player, r => r.mass = 0.5f);
+        Add<Rigidbody>(player, r => r.mass = 0.5f);
         Add<Renderer>(player).sharedMaterial = Mat("Ball");
         Obj("Shield", player, false);
         var colli = Obj("Colli_", player);
@@ -223,7 +223,7 @@ public static class Scenes
         Add<Rigidbody>(bullet);
         Add<SphereCollider>(bullet);
         Engine.Asset(bullet);
-        for (int n = 1; n <= 10; n++) BuildLevel(n, player, body, ballPrtl, bullet);
+        for (int n = 1; n <= 10; n++) BuildLevel(n, player, ballPrtl, bullet);
     }
 
     /// <summary>An object of the current scene's level n by its path under L{n}.</summary>
@@ -234,7 +234,7 @@ public static class Scenes
         return t.gameObject;
     }
 
-    static void BuildLevel(int n, GameObject player, Rigidbody body, GameObject ballPrtl, GameObject bullet)
+    static void BuildLevel(int n, GameObject player, GameObject ballPrtl, GameObject bullet)
     {
         var level = Obj("L" + n, Obj("Level" + n), false);
 
@@ -242,7 +242,7 @@ public static class Scenes
         Off(Add<Target2>(aim)).target = player.transform;
         Off(Add<Target_fire>(Obj("Muzzle", aim, true, 0, 0, 1), f =>
         {
-            f.player = player; f.ball = bullet; f.speed = 500f; f.Value_mass = 1f; f.player_mass = 5f;
+            f.player = player; f.ball = bullet; f.speed = 500f; f.Value_mass = 2f; f.player_mass = 5f;
         }));
         Off(Add<Target_>(Obj("Base", aim.transform.parent.gameObject))).target = player.transform;
 
@@ -283,6 +283,7 @@ public static class Scenes
         Add<TextureFloorDown>(Obj("FloorDown", level, true, 0, 1, 0)).EndPoint = 0f;
         Add<MovingCube>(Obj("MovingCube", level, true, 0, 0, 2));
         var pusher = Trigger("Pusher", level, "Untagged");
+        pusher.transform.localRotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
         Add<DestroyBAll>(pusher);
         Add<HammerRotation>(Obj("Hammer", level));
         Add<Texture1_script>(Obj("Wall", level), w => { w.ball = player; w.ball_texture = Asset<Texture>("wall"); });
