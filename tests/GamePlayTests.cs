@@ -41,16 +41,17 @@ public class GamePlayTests : GameTest
     [Fact]
     public void Hud_ShowsLevelScoreCoinsHealth_TimerRunsOnScaledTime_RatePrinted()
     {
-        Play(coins: 7);
-        Assert.Equal(("1", "0/10", "7"), (Text("CanvasInput/Canvas/txtlevelno"), Text("CanvasInput/Canvas/txtScore"), Text("CanvasInput/Canvas/txtEarn")));
+        Play(2, coins: 7);
+        Assert.Equal(("2", "0/12", "7"), (Text("CanvasInput/Canvas/txtlevelno"), Text("CanvasInput/Canvas/txtScore"), Text("CanvasInput/Canvas/txtEarn")));
         var health = Obj("CanvasInput/Canvas/sldHealth").GetComponent<Slider>();
-        Assert.Equal((10f, 10f), (health.value, health.maxValue));
+        Assert.Equal((20f, 20f), (health.value, health.maxValue));
         Do("wait 2.5");
         Assert.Equal(" 00:02", Text("CanvasInput/Canvas/txttimer"));
         Do("wait 8");
         Assert.Contains("rate:::::5", output.ToString());
         Assert.Contains("rate::::4", output.ToString());
-        Do("touch Level1/L1/Fail", "wait 2");
+        Do("touch Level2/L2/CheckPoint1", "click CanvasCheckPoint/Canvas/btnYes", "wait 2");
+        Assert.True(Active("CanvasInput/Canvas"));
         Assert.Equal(" 00:10", Text("CanvasInput/Canvas/txttimer"));
     }
 

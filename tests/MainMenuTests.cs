@@ -141,10 +141,10 @@ public class MainMenuTests : GameTest
 
         Engine.Reset();
         System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", "IPhonePlayer");
-        Play();
-        Do("touch Level1/L1/Fail", "click CanvasInput/Canvas/btnIosExit");
-        Assert.Equal("CanvasInput/Canvas/btnIosExit is not active", output.ToString().Split('\n')[^2].Trim());
-        Do("click CanvasGameFail/Panel/btnReplay", "click CanvasBegin/Panel/btnOk", "click CanvasInput/Canvas/btnIosExit");
+        Play(2);
+        Do("touch Level2/L2/CheckPoint1", "click CanvasCheckPoint/Canvas/btnYes");
+        Assert.Equal(0f, Time.timeScale);
+        Do("click CanvasInput/Canvas/btnIosExit");
         Assert.Equal(("MainMenu", 1f), (Application.loadedLevelName, Time.timeScale));
         Assert.True(Active("MainMenu/Panel/btnIosExit"));
         Do("click MainMenu/Panel/btnIosExit");
