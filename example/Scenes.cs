@@ -168,20 +168,8 @@ public static class Scenes
         gameOver.healthSlider = coinEarn.healthslider = Add<Slider>(Obj("sldHealth", hud));
         Btn("btnShield", hud, () => Level(GameLoader.CurretnLevel, "Tower1/Machine/Target/Muzzle").GetComponent<Target_fire>().OnclickShield());
 
-        var offer = Panel("CanvasCheckPoint", "Canvas");
-        Add<CanvasSound>(offer).canvasSound = Asset<AudioClip>("offer");
-        purchase.Message = Label("Message", offer);
-        purchase.Cost = Label("Cost", offer);
-        Btn("btnYes", offer, purchase.OnClickYes);
-        Btn("btnNo", offer, purchase.OnClickNo);
-        Btn("btnOk", offer, purchase.OnClickOk);
-        var offer2 = Panel("CanvasCheckPoint2", "Canvas");
-        Add<CanvasSound>(offer2).canvasSound = Asset<AudioClip>("offer");
-        purchase.Message_ = Label("Message_", offer2);
-        purchase.Cost_ = Label("Cost_", offer2);
-        Btn("btnYes", offer2, purchase.OnClickYes1);
-        Btn("btnNo", offer2, purchase.OnClickNo1);
-        Btn("btnOk", offer2, purchase.OnClickOk1);
+        (purchase.Message, purchase.Cost) = Offer("CanvasCheckPoint", "", purchase.OnClickYes, purchase.OnClickNo, purchase.OnClickOk);
+        (purchase.Message_, purchase.Cost_) = Offer("CanvasCheckPoint2", "_", purchase.OnClickYes1, purchase.OnClickNo1, purchase.OnClickOk1);
 
         var fail = Panel("CanvasGameFail");
         var uiFail = Add<UIGameFail>(fail, f => { f.canvasSound = Asset<AudioClip>("fail"); f.sky = new Color(1.475882f, 1.475882f, 1.475882f, 0.5f); });
@@ -224,6 +212,18 @@ public static class Scenes
         Add<SphereCollider>(bullet);
         Engine.Asset(bullet);
         for (int n = 1; n <= 10; n++) BuildLevel(n, player, ballPrtl, bullet);
+    }
+
+    /// <summary>A checkpoint offer canvas: message and price texts, Yes, No and Ok.</summary>
+    static (Text, Text) Offer(string root, string suffix, UnityAction yes, UnityAction no, UnityAction ok)
+    {
+        var canvas = Panel(root, "Canvas");
+        Add<CanvasSound>(canvas).canvasSound = Asset<AudioClip>("offer");
+        var texts = (Label("Message" + suffix, canvas), Label("Cost" + suffix, canvas));
+        Btn("btnYes", canvas, yes);
+        Btn("btnNo", canvas, no);
+        Btn("btnOk", canvas, ok);
+        return texts;
     }
 
     /// <summary>An object of the current scene's level n by its path under L{n}.</summary>

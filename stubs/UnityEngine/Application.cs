@@ -81,8 +81,6 @@ namespace UnityEngine
         public static void Save() => File.WriteAllLines(FilePath,
             Data.Select(kv => kv.Key + "\t" + kv.Value.type + "\t" + kv.Value.value.Replace("\\", "\\\\").Replace("\n", "\\n")));
 
-        public static void DeleteAll() => data = new Dictionary<string, (string, string)>();
-
         /// <summary>Forgets what was read, so the next use reads the file again, as a new run would.</summary>
         internal static void Unload() => data = null;
     }
