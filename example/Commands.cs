@@ -48,7 +48,8 @@ public static class Commands
         string verb = words[0], arg = words.Length > 1 ? words[1] : "";
         if (verb == "wait")
         {
-            Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture), FrameEnded);
+            if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Engine.Run(seconds, FrameEnded);
+            else Console.WriteLine("usage: wait SECONDS");
             return;
         }
         var args = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -70,10 +71,18 @@ public static class Commands
         }
         switch (verb)
         {
-            case "click": target.GetComponent<Button>().onClick.Invoke(); break;
-            case "slide": target.GetComponent<Slider>().value = float.Parse(args[1], CultureInfo.InvariantCulture); break;
-            case "touch": Contact(target, args.Length > 1 ? Find(args[1]) : Find(Ball), "OnTriggerEnter"); break;
-            case "leave": Contact(target, args.Length > 1 ? Find(args[1]) : Find(Ball), "OnTriggerExit"); break;
+            case "click" when target.GetComponent<Button>() != null: target.GetComponent<Button>().onClick.Invoke(); break;
+            case "slide" when target.GetComponent<Slider>() != null && args.Length > 1 && float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value):
+                target.GetComponent<Slider>().value = value;
+                break;
+            case "click":
+            case "slide": Console.WriteLine($"no {(verb == "click" ? "button" : "slider with a VALUE")} at {args[0]}"); return;
+            case "touch":
+            case "leave":
+                var body = Find(args.Length > 1 ? args[1] : Ball);
+                if (body == null) { Console.WriteLine("no object " + args[1]); return; }
+                Contact(target, body, verb == "touch" ? "OnTriggerEnter" : "OnTriggerExit");
+                break;
             case "land": target.SendMessage("OnCollisionEnter", new Collision(Find("Player"))); break;
             case "off": target.SendMessage("OnCollisionExit", new Collision(Find("Player"))); break;
             default: Console.WriteLine("unknown command " + verb); return;
