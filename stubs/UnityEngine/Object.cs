@@ -19,7 +19,7 @@ namespace UnityEngine
         /// <summary>A copy of the object with copies of its components and children, placed in the scene.</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            var clone = Engine.Clone(original, null);
+            var clone = Engine.Clone(original);
             clone.name = original.name + "(Clone)";
             clone.transform.position = position;
             clone.transform.rotation = rotation;
