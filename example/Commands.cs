@@ -9,8 +9,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Turns typed commands into what a player's input would do: clicks, slider moves, the ball's
-/// contacts, waiting, and a look at any object. Each input is followed by one frame, as frames keep
-/// running between a player's actions.
+/// rolling and contacts, waiting, adding a script, and a look at any object. Each input is followed
+/// by one frame, as frames keep running between a player's actions.
 /// </summary>
 public static class Commands
 {
@@ -52,11 +52,24 @@ public static class Commands
             else Console.WriteLine("usage: wait SECONDS");
             return;
         }
-        var args = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (verb == "roll")
+        {
+            var v = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+            var player = Find("Player");
+            if (v.Length != 3 || v.Any(float.IsNaN)) Console.WriteLine("usage: roll X Y Z");
+            else if (player == null) Console.WriteLine("no object Player");
+            else
+            {
+                player.GetComponent<Rigidbody>().velocity = new Vector3(v[0], v[1], v[2]);
+                Frame();
+            }
+            return;
+        }
+        var args = Find(arg) != null ? new[] { arg } : arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var target = args.Length > 0 ? Find(args[0]) : null;
         if (target == null)
         {
-            Console.WriteLine(args.Length == 0 ? "usage: click|slide|touch|leave|land|off|show PATH, wait SECONDS" : "no object " + args[0]);
+            Console.WriteLine(args.Length == 0 ? "usage: click|slide|touch|leave|land|off|attach|show PATH, roll X Y Z, wait SECONDS" : "no object " + args[0]);
             return;
         }
         if (verb == "show")
@@ -81,12 +94,25 @@ public static class Commands
             case "leave":
                 var body = Find(args.Length > 1 ? args[1] : Ball);
                 if (body == null) { Console.WriteLine("no object " + args[1]); return; }
+                if (target.GetComponent<Collider>()?.isTrigger != true && body.GetComponent<Collider>()?.isTrigger != true) { Console.WriteLine(args[0] + " is not a trigger"); return; }
                 Contact(target, body, verb == "touch" ? "OnTriggerEnter" : "OnTriggerExit");
                 break;
             case "land": target.SendMessage("OnCollisionEnter", new Collision(Find("Player"))); break;
             case "off": target.SendMessage("OnCollisionExit", new Collision(Find("Player"))); break;
+            case "attach":
+                string name = args.Length > 1 ? args[1] : "";
+                var script = name.Length > 0 ? typeof(GameLoader).Assembly.GetType(name) : null;
+                if (script == null || !script.IsSubclassOf(typeof(MonoBehaviour))) { Console.WriteLine("no script named " + name); return; }
+                typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(target, null);
+                break;
             default: Console.WriteLine("unknown command " + verb); return;
         }
+        Frame();
+    }
+
+    /// <summary>The frame after an input, and one more when it loaded a scene.</summary>
+    static void Frame()
+    {
         int loads = Engine.ScenesLoaded;
         Engine.Step();
         if (loads != Engine.ScenesLoaded) Engine.Step();
@@ -112,10 +138,12 @@ public static class Commands
                 case Image i: Console.WriteLine($"  Image: sprite {i.sprite?.name ?? "none"}, fill {i.fillAmount}, enabled {i.enabled}"); break;
                 case Renderer r:
                     var m = r.sharedMaterial;
-                    Console.WriteLine($"  Renderer: material {m.name}, texture {m.mainTexture?.name ?? "none"}, " +
-                        string.Join(", ", m.Colors.Select(kv => kv.Key + " " + kv.Value)));
+                    Console.WriteLine($"  Renderer: material {m.name}, texture {m.mainTexture?.name ?? "none"}{Colors(m)}");
                     break;
                 case Rigidbody b: Console.WriteLine($"  Rigidbody: velocity {b.velocity}, mass {b.mass}"); break;
+                case AudioSource a: Console.WriteLine($"  AudioSource: volume {a.volume}, listener volume {AudioListener.volume}"); break;
+                case Animator an: Console.WriteLine($"  Animator ({(an.enabled ? "enabled" : "disabled")})"); break;
+                case Collider col: Console.WriteLine($"  {col.GetType().Name}: trigger {col.isTrigger}"); break;
                 case MonoBehaviour mb:
                     Console.WriteLine($"  {mb.GetType().Name} ({(mb.enabled ? "enabled" : "disabled")})");
                     foreach (var f in mb.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
@@ -129,7 +157,10 @@ public static class Commands
     {
         null => "null",
         string s => "\"" + s + "\"",
+        Material m => m.name + Colors(m),
         IEnumerable e => "[" + string.Join(", ", e.Cast<object>()) + "]",
         _ => Convert.ToString(v, CultureInfo.InvariantCulture),
     };
+
+    static string Colors(Material m) => string.Concat(m.Colors.Select(kv => $", {kv.Key} {kv.Value}"));
 }

@@ -21,7 +21,7 @@ public class CheckpointTests : GameTest
         Assert.Equal(new Vector3(57.06f, -2.2f, -14f), BallAt);
         Assert.False(Obj("CanvasCheckPoint/Canvas").GetComponent<CanvasSound>().enabled || Active("CanvasCheckPoint/Canvas"));
 
-        Obj("Player").transform.position = new Vector3(70, 0, 0);
+        Do("roll 100 0 0", "roll 0 0 0");
         Do("touch Level3/L3/CheckPoint1");
         Assert.Equal(new Vector3(57.06f, -2.2f, -14f), BallAt);
         Assert.False(Active("CanvasCheckPoint/Canvas"));
@@ -34,7 +34,7 @@ public class CheckpointTests : GameTest
     public void Checkpoint_NotEnoughCoins_ShowsOkAlone_OkAndNoSendBallToStart()
     {
         Play(3, coins: 69);
-        Obj("Player").transform.position = new Vector3(70, 0, 0);
+        Do("roll 100 0 0", "roll 0 0 0");
         Do("touch Level3/L3/CheckPoint1", "click " + Offer + "btnYes");
         Assert.Equal(("No Enough Coin for purchase the checkpoint.", "50"), (Text(Offer + "Message"), Text(Offer + "Cost")));
         Assert.True(Active(Offer + "btnOk") && !Active(Offer + "btnYes") && !Active(Offer + "btnNo"));
@@ -43,7 +43,7 @@ public class CheckpointTests : GameTest
         Assert.Equal((1f, new Vector3(0.1f, 0.2f, 0.9f)), (Time.timeScale, BallAt));
         Assert.False(Active("CanvasCheckPoint/Canvas"));
 
-        Obj("Player").transform.position = new Vector3(70, 0, 0);
+        Do("roll 100 0 0", "roll 0 0 0");
         Do("touch Level3/L3/CheckPoint1", "click " + Offer + "btnNo");
         Assert.Equal(new Vector3(0.1f, 0.2f, 0.9f), BallAt);
         Assert.False(Active("CanvasCheckPoint/Canvas"));
@@ -75,7 +75,7 @@ public class CheckpointTests : GameTest
         Assert.Equal(new Vector3(80.3f, 2.21f, 9.07f), BallAt);
         Assert.Equal((50, false, true), (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint, CheckPointPuchase.isCheckPoint2));
 
-        Obj("Player").transform.position = Vector3.zero;
+        Do("roll 100 0 0", "roll 0 0 0");
         for (int i = 0; i < 50; i++) Do("touch Level4/L4/Obstcle");
         Assert.Equal((new Vector3(80.3f, 2.21f, 9.07f), 50f), (BallAt, CoinEarn.health));
     }

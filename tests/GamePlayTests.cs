@@ -183,8 +183,7 @@ public class GamePlayTests : GameTest
     public void HintPopup_StopsBallAndCamera_FirstShowPauses_OkResumes()
     {
         Play();
-        Ball.velocity = new Vector3(1, 0, 0);
-        Do("touch Level1/L1/obstcl_2");
+        Do("roll 1 0 0", "touch Level1/L1/obstcl_2");
         Assert.Equal("Please change the ball..............", Text("CavasInstruction/Panel/txtMessage"));
         Assert.Equal((Vector3.zero, 0f), (Ball.velocity, Time.timeScale));
         Assert.False(Active("CanvasInput/Canvas") || Obj("Main Camera").GetComponent<CameraFollow>().enabled);

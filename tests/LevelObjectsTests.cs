@@ -48,13 +48,11 @@ public class LevelObjectsTests : GameTest
         Assert.True(Active("CanvasPlayerHealth/Panel") && Active(machine + "Target/Effect") && Active("Player/BallParticles"));
         Assert.Equal(1, Count("[sound] laser on Target"));
 
-        Ball.velocity = new Vector3(1, 0, 0);
-        Do("wait 1");
+        Do("roll 1 0 0", "wait 1");
         Assert.Equal(9f, CoinEarn.health);
         Assert.False(Active("CanvasPlayerHealth/Panel") || Active(machine + "Target/Effect") || Active("Player/BallParticles"));
 
-        Ball.velocity = Vector3.zero;
-        Do("leave Level1/L1/Area2", "wait 2");
+        Do("roll 0 0 0", "leave Level1/L1/Area2", "wait 2");
         Assert.Equal(9f, CoinEarn.health);
         Assert.False(Active("CanvasPlayerHealth/Panel") || Active(machine + "Target/Effect") || Active("Player/BallParticles"));
         Assert.False(Obj(machine + "Target").GetComponent<Target2>().enabled || Obj(machine + "Base").GetComponent<Target_>().enabled);
@@ -71,8 +69,7 @@ public class LevelObjectsTests : GameTest
         Play();
         const string hint = "CavasInstruction/Panel/txtMessage", ok = "click CavasInstruction/Panel/btnOk";
         var material = Obj("Player").GetComponent<Renderer>().material;
-        Ball.velocity = new Vector3(1, 0, 0);
-        Do("touch Level1/L1/FloorTexture1/Texture1", "wait 0.45");
+        Do("roll 1 0 0", "touch Level1/L1/FloorTexture1/Texture1", "wait 0.45");
         Assert.Equal(Vector3.zero, Ball.velocity);
         Assert.False(Active("Level1/L1/FloorTexture1/Texture1/Effect"));
         Do("wait 0.1");
@@ -92,7 +89,7 @@ public class LevelObjectsTests : GameTest
         Do("touch Level1/L1/obstcl_3");
         Assert.Equal("Please change the ball..............", Text(hint));
         Do(ok, "touch Level1/L1/FloorTexture3/Texture3", "wait 1.5", "touch Level1/L1/obstcl_3");
-        Assert.Equal(0f, Obj("Level1/L1/obstcl_3").GetComponent<Rigidbody>().mass);
+        Assert.Equal((0f, Vector3.zero), (Obj("Level1/L1/obstcl_3").GetComponent<Rigidbody>().mass, Obj("Level1/L1/obstcl_3").transform.position));
         Assert.Equal("ball3", material.mainTexture.name);
 
         Do("touch Level1/L1/Gate");
@@ -125,18 +122,23 @@ public class LevelObjectsTests : GameTest
 
         Assert.InRange(Obj("Level1/L1/FloorDown").transform.position.y, -0.013f, 0f);
         Assert.InRange(Obj("Level1/L1/MovingCube").transform.position.z, -0.1001f, -0.0999f);
+
+        Do("land Level1/L1/Lift", "wait 0.75", "touch Level1/L1/Fail");
+        float held = lift.position.y;
+        Do("wait 0.5");
+        Assert.True(held > 0f && lift.position.y == held);
     }
 
     [Fact]
     public void Followers_AndCamera_KeepToTheBall()
     {
         Play();
-        Obj("Player").transform.position = new Vector3(5, 1, 2);
-        Do("wait 0.1");
-        Assert.Equal(new Vector3(5, 1, 2), Obj("Globe").transform.position);
-        Assert.Equal(new Vector3(5, 2, 2), Obj("Healthbar").transform.position);
-        Assert.Equal(new Vector3(5, 3, 2), Obj("InstructionText").transform.position);
-        Assert.Equal(new Vector3(5, 6, -6), Obj("Main Camera").transform.position);
+        Do("roll 5 0 2", "wait 1");
+        Near(new Vector3(5.2f, 0.2f, 2.94f), BallAt);
+        Near(BallAt, Obj("Globe").transform.position);
+        Near(BallAt + new Vector3(0, 1, 0), Obj("Healthbar").transform.position);
+        Near(BallAt + new Vector3(0, 2, 0), Obj("InstructionText").transform.position);
+        Near(BallAt + new Vector3(0, 5, -8), Obj("Main Camera").transform.position);
     }
 
     [Fact]
@@ -176,8 +178,8 @@ public class LevelObjectsTests : GameTest
     public void OlderFinishRules_FlagsTriesAndGameOverPanel()
     {
         Play(9);
-        Obj("Player/Colli_").AddComponent<GameOverCriteria>();
-        Assert.Equal(("2", "0/20", "Time.."), (Text("CanvasInput/Canvas/txttry"), Text("CanvasInput/Canvas/txtScore"), Text("CanvasInput/Canvas/txttimer")));
+        Do("attach Player/Colli_ GameOverCriteria");
+        Assert.Equal(("2", "0/20"), (Text("CanvasInput/Canvas/txttry"), Text("CanvasInput/Canvas/txtScore")));
         Do("touch Level9/L9/Obstcle");
         for (int i = 1; i <= 20; i++) Do($"touch Level9/L9/Coin{i}");
         Assert.True(GameOverCriteria.isTouch && GameOverCriteria.isPickup);

@@ -64,13 +64,12 @@ namespace UnityEngine
 
         public void Sleep() => velocity = Vector3.zero;
 
-        /// <summary>Resolved at the next physics step, with the mass the body has then.</summary>
+        /// <summary>Resolved at the next physics step, with the mass the body has then; a body of mass 0 takes none.</summary>
         public void AddForce(Vector3 f) => force += f;
 
         internal void Simulate()
         {
-            if (Time.timeScale <= 0f) return;
-            velocity += force * (Time.fixedDeltaTime / mass);
+            if (mass > 0f) velocity += force * (Time.fixedDeltaTime / mass);
             force = Vector3.zero;
             transform.position += velocity * (Time.fixedDeltaTime * Time.timeScale);
         }
