@@ -8,6 +8,8 @@ public class CanvasSound : MonoBehaviour {
 	public AudioClip canvasSound;
 
 	void OnEnable () {
-		gameObject.AddComponent<AudioSource> ().PlayOneShot (canvasSound);
+		AudioSource source = gameObject.GetComponent<AudioSource> ();
+		if (source == null) source = gameObject.AddComponent<AudioSource> ();
+		source.PlayOneShot (canvasSound);
 	}
 }

@@ -831,11 +831,10 @@ public class CheckPointPuchase : MonoBehaviour
         }
         else
         {
-            // The game stays paused until Ok is pressed. The price text shown here is always 50,
-            // whatever the real cost was.
+            // The game stays paused until Ok is pressed.
             Time.timeScale = 0f;
             Message.text = "No Enough Coin for purchase the checkpoint.";
-            Cost.text = "50";
+            Cost.text = "" + cost_checkpoint;
             GameObject.Find("CanvasCheckPoint").transform.Find("Canvas").transform.Find("btnOk").GetComponent<Button>().gameObject.SetActive(true);
             GameObject.Find("CanvasCheckPoint").transform.Find("Canvas").transform.Find("btnYes").GetComponent<Button>().gameObject.SetActive(false);
             GameObject.Find("CanvasCheckPoint").transform.Find("Canvas").transform.Find("btnNo").GetComponent<Button>().gameObject.SetActive(false);
@@ -861,9 +860,10 @@ public class CheckPointPuchase : MonoBehaviour
             PrepareGameOver();
             ischeckpoint = false;
             ischeckpoint2 = false;
+            CoinEarn.isHealthover = false;
         }
         // When health has run out, the ball also restarts from the level start. The flag is
-        // consumed here.
+        // consumed here, or by the respawn above.
         if (CoinEarn.isHealthover)
         {
             PrepareGameOver();
@@ -976,7 +976,7 @@ public class CheckPointPuchase : MonoBehaviour
 
             Time.timeScale = 0f;
             Message_.text = "No Enough Coin for purchase the checkpoint.";
-            Cost_.text = "50";
+            Cost_.text = "" + cost_checkpoint;
             GameObject.Find("CanvasCheckPoint2").transform.Find("Canvas").transform.Find("btnOk").GetComponent<Button>().gameObject.SetActive(true);
             GameObject.Find("CanvasCheckPoint2").transform.Find("Canvas").transform.Find("btnYes").GetComponent<Button>().gameObject.SetActive(false);
             GameObject.Find("CanvasCheckPoint2").transform.Find("Canvas").transform.Find("btnNo").GetComponent<Button>().gameObject.SetActive(false);
@@ -1002,7 +1002,7 @@ public class CheckPointPuchase : MonoBehaviour
             ischeckpoint2 = false;
         }
         // Unlike OnClickNo, this does not clear CoinEarn.isHealthover.
-        if (CoinEarn.isHealthover)
+        else if (CoinEarn.isHealthover)
         {
             PrepareGameOver();
         }
@@ -1135,6 +1135,12 @@ public class CheckPointPuchase : MonoBehaviour
             GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
 
         }
+        else if (isL102nd && isHealthCheckpoint)
+        {
+            GameObject.Find("Player").transform.position = new Vector3(49.86f, 0.73f, 9.23f);
+            GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
+
+        }
 
     }
     /// <summary>
@@ -1181,7 +1187,6 @@ public class CheckPointPuchase : MonoBehaviour
         }
         else if(isL102nd && isHealthCheckpoint)
         {
-            // The level 10 second checkpoint appears only here, not in CP_Position.
             GameObject.Find("Player").transform.position = new Vector3(49.86f, 0.73f, 9.23f);
             GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
 

@@ -85,9 +85,8 @@ public class CoinEarn : MonoBehaviour {
 
 		healthslider.value = health;
 
-		// Exact compare on a float; health only drops in steps of one, so it reaches zero when the
-		// start value is whole.
-		if (health == 0) { 
+		// At or below zero, so two hits in one frame that pass zero still end the run.
+		if (health <= 0) { 
 
 			// With a bought checkpoint the ball is refilled and respawned instead of failing.
 			if (CheckPointPuchase.isCheckPoint || CheckPointPuchase.isCheckPoint2) {
@@ -131,12 +130,11 @@ public class CoinEarn : MonoBehaviour {
 			StartCoroutine (Wait1 ());
 		}
 		if (other.gameObject.tag == "Obstcle") {
-			// Each obstacle contact costs one health; nothing stops it going below zero on
-			// repeated hits.
+			// Each obstacle contact costs one health; CheckPlayerHealth ends the run at zero or
+			// below.
 			health--;
 			healthslider.value = health;
-			// A new AudioSource is added on every hit, so they pile up on the ball.
-			gameObject.AddComponent<AudioSource> ().PlayOneShot(obstcleAudio);
+			gameObject.GetComponent<AudioSource> ().PlayOneShot(obstcleAudio);
 			StartCoroutine (Wait ());
 		}
 		if (other.gameObject.tag == "collect") {

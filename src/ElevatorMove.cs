@@ -34,6 +34,8 @@ public class ElevatorMove : MonoBehaviour {
 	void OnCollisionEnter(Collision other) {
 		
 		if (other.gameObject.name == "Player") {
+			// A return still pending from an earlier exit is dropped.
+			StopAllCoroutines ();
 			StartCoroutine (Wait());
 		}
 	}
@@ -41,8 +43,9 @@ public class ElevatorMove : MonoBehaviour {
 	void OnCollisionExit(Collision other) {
 		
 		if (other.gameObject.name == "Player") {
-			// Leaving stops the rise at once; two seconds later the lift jumps back to StartPoint
-			// and child 0 shows again.
+			// Leaving stops the rise at once, and a rise still pending from landing; two seconds
+			// later the lift jumps back to StartPoint and child 0 shows again.
+			StopAllCoroutines ();
 			flag = false;
 			print ("exit from collider.....Flag value::"+flag);
 			StartCoroutine (Wait1 ());

@@ -13,15 +13,14 @@ public class ElevatorMove2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void FixedUpdate () {
-		// Runs on every physics step from scene start and lowers the platform 0.1 each step while
-		// it is above EndPoint.
-		if (Platform_move.transform.position.y > EndPoint) {
+		// Once flag is set, lowers the platform 0.1 each physics step while it is above EndPoint.
+		if (flag && Platform_move.transform.position.y > EndPoint) {
 			Platform_move.transform.position = new Vector3 (Platform_move.transform.position.x, Platform_move.transform.position.y - 0.1f, Platform_move.transform.position.z);
 		}
 	}
 
 	/// <summary>
-	/// Sets flag 0.5 s after the player touches it; the lowering above does not read flag.
+	/// Sets flag 0.5 s after the player touches it, which starts the lowering above.
 	/// </summary>
 	void OnCollisionEnter(Collision other) {
 

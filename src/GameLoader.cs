@@ -59,10 +59,10 @@ public class GameLoader : MonoBehaviour
 	{
 		print("maxlevel::::::::" + MaxLevel);
 
-		// Both methods write AudioListener.volume. Music runs second, so its saved value is the
-		// one left in effect.
-		AssignSoundSettings ();
-		AssignMusicSettings ();		
+		// Both methods write AudioListener.volume. Sound runs second, so its saved value is the
+		// one left in effect; the music source takes the music volume (MusicScript_).
+		AssignMusicSettings ();
+		AssignSoundSettings ();		
 		setGet_CurrentLevel();
 		serGet_MaxLevel();
 
@@ -253,7 +253,7 @@ public class GameLoader : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Tries allowed per level, indexed from 0. Only indices 0 to 8 are set here.
+	/// Tries allowed per level, index 0 to 9.
 	/// </summary>
 	void AssignNumberOfTry()
 	{
@@ -266,6 +266,7 @@ public class GameLoader : MonoBehaviour
 		NumberOfTry[6] = 2;
 		NumberOfTry[7] = 2;
 		NumberOfTry[8] = 2;
+		NumberOfTry[9] = 2;
 	} 
 	/// <summary>
 	/// Ball health per level index 0 to 9.

@@ -309,9 +309,10 @@ public class GameOver : MonoBehaviour {
         }
         else if (ball_value == 3)
         {
-            // Value 3 swaps only the texture. The emission colour, floor script and collider keep
-            // their current state.
+            // Value 3 keeps the emission colour; it has no colour of its own.
             ball.GetComponent<Renderer>().material.mainTexture = ball_t3;
+            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;//level shifting
+            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;//level shifting
         }
         else if (ball_value == 4)
         {

@@ -45,7 +45,9 @@ public class LookAt_Target : MonoBehaviour {
 		// lost.
 		if (Player.GetComponent<Rigidbody> ().velocity == Vector3.zero) {
 			if(CoinEarn.health > 0){
-				gameObject.AddComponent<AudioSource> ().PlayOneShot (laserSound);
+				AudioSource source = gameObject.GetComponent<AudioSource> ();
+				if (source == null) source = gameObject.AddComponent<AudioSource> ();
+				source.PlayOneShot (laserSound);
 				GameObject.Find ("CanvasPlayerHealth").transform.GetChild (0).gameObject.SetActive (true);
 				CoinEarn.health--;
 				prtl_target.SetActive (true);

@@ -32,6 +32,8 @@ public class Target_fire : MonoBehaviour {
 	public void OnclickShield(){
 		player.GetComponent<Rigidbody> ().mass = player_mass;
 		player.transform.GetChild (0).gameObject.SetActive (true);
+		// A press during the shield restarts its ten seconds.
+		StopAllCoroutines ();
 		StartCoroutine (Wait ());
 	}
 

@@ -31,7 +31,9 @@ public class UIGameFail : MonoBehaviour
         // Ads are handled before time freezes. Each enable counts as one game over for the
         // rotation.
         showAds();
-        this.gameObject.AddComponent<AudioSource>().PlayOneShot(canvasSound);
+        AudioSource source = this.gameObject.GetComponent<AudioSource>();
+        if (source == null) source = this.gameObject.AddComponent<AudioSource>();
+        source.PlayOneShot(canvasSound);
         GameObject.Find("Main Camera").gameObject.GetComponent<CameraFollow>().enabled = false;
         // The timeScale of 0 stays in force until something sets it back, and it is kept across
         // scene loads.

@@ -6,11 +6,11 @@ public class UIInstruction : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Runs only on the first activation. A later enable keeps whatever timeScale is current.
-        Time.timeScale = 0;
     }
     void OnEnable()
     {
+        // Each show pauses the game until Ok.
+        Time.timeScale = 0;
         // Sleeping the rigidbody stops the player from rolling while instructions are shown.
         GameObject.Find("Player").GetComponent<Rigidbody>().Sleep();
         GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));

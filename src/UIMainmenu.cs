@@ -77,7 +77,7 @@ public class UIMainmenu : MonoBehaviour
     }
     public void OnClick_Help_Close()
     {
-        GameObject.Find("CanvInstruction").transform.GetChild(0).gameObject.SetActive(true);
+        GameObject.Find("MainMenu").transform.GetChild(0).gameObject.SetActive(true);
         this.gameObject.SetActive(false);
     }
     public void OnClickLevels()

@@ -36,7 +36,7 @@ public class CheckpointTests : GameTest
         Play(3, coins: 69);
         Do("roll 100 0 0", "roll 0 0 0");
         Do("touch Level3/L3/CheckPoint1", "click " + Offer + "btnYes");
-        Assert.Equal(("No Enough Coin for purchase the checkpoint.", "50"), (Text(Offer + "Message"), Text(Offer + "Cost")));
+        Assert.Equal(("No Enough Coin for purchase the checkpoint.", "70"), (Text(Offer + "Message"), Text(Offer + "Cost")));
         Assert.True(Active(Offer + "btnOk") && !Active(Offer + "btnYes") && !Active(Offer + "btnNo"));
         Assert.Equal((0f, 69, false), (Time.timeScale, PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint));
         Do("click " + Offer + "btnOk");
@@ -68,16 +68,16 @@ public class CheckpointTests : GameTest
     [Fact]
     public void SecondCheckpoint_ReplacesFirst_ForRespawnAndZeroHealth()
     {
-        Play(4, coins: 200);
-        Do("touch Level4/L4/CheckPoint1", "click " + Offer + "btnYes");
-        Assert.Equal(new Vector3(56.5f, -1.91f, 17f), BallAt);
-        Do("touch Level4/L4/CheckPoint2", "click CanvasCheckPoint2/Canvas/btnYes");
-        Assert.Equal(new Vector3(80.3f, 2.21f, 9.07f), BallAt);
+        Play(10, coins: 500);
+        Do("touch Level10/L10/CheckPoint1", "click " + Offer + "btnYes");
+        Assert.Equal(new Vector3(53.86f, -0.36f, -26.07f), BallAt);
+        Do("touch Level10/L10/CheckPoint2", "click CanvasCheckPoint2/Canvas/btnYes");
+        Assert.Equal(new Vector3(49.86f, 0.73f, 9.23f), BallAt);
         Assert.Equal((50, false, true), (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint, CheckPointPuchase.isCheckPoint2));
 
         Do("roll 100 0 0", "roll 0 0 0");
-        for (int i = 0; i < 50; i++) Do("touch Level4/L4/Obstcle");
-        Assert.Equal((new Vector3(80.3f, 2.21f, 9.07f), 50f), (BallAt, CoinEarn.health));
+        for (int i = 0; i < 54; i++) Do("touch Level10/L10/Obstcle");
+        Assert.Equal((new Vector3(49.86f, 0.73f, 9.23f), 54f), (BallAt, CoinEarn.health));
     }
 
     [Fact]

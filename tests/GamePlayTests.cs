@@ -82,17 +82,23 @@ public class GamePlayTests : GameTest
     public void ZeroHealth_FailScreen_OrOfferPaused_OrRespawnAtOwnedCheckpoint()
     {
         Play();
-        for (int i = 0; i < 10; i++) Do("touch Level1/L1/Obstcle");
+        for (int i = 0; i < 9; i++) Do("touch Level1/L1/Obstcle");
+        // two obstacle contacts in one frame take health past zero
+        Obj("Player/Colli_").SendMessage("OnTriggerEnter", Obj("Level1/L1/Obstcle").GetComponent<Collider>());
+        Do("touch Level1/L1/Obstcle");
         Assert.True(Active("CanvasGameFail/Panel"));
         Assert.Equal(("Health Over", 10f), (Text("CanvasGameFail/Panel/txtResult"), CoinEarn.health));
 
         Engine.Reset();
         Play(2);
-        Do("touch Level2/L2/L21", "click CanvasCheckPoint/Canvas/btnNo");
+        Do("touch Level2/L2/CheckPoint1");
         for (int i = 0; i < 20; i++) Do("touch Level2/L2/Obstcle");
         Assert.True(Active("CanvasCheckPoint/Canvas") && CoinEarn.isHealthover);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(Active("CanvasGameFail/Panel"));
+        int shown = output.ToString().Length;
+        Do("click CanvasCheckPoint/Canvas/btnNo");
+        Assert.Single(output.ToString().Substring(shown).Split('\n'), l => l.StartsWith("[ad]"));
 
         Engine.Reset();
         Play(2, coins: 20);
@@ -180,7 +186,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void HintPopup_StopsBallAndCamera_FirstShowPauses_OkResumes()
+    public void HintPopup_StopsBallAndCamera_EachShowPauses_OkResumes()
     {
         Play();
         Do("roll 1 0 0", "touch Level1/L1/obstcl_2");
@@ -192,6 +198,6 @@ public class GamePlayTests : GameTest
         Assert.True(Active("CanvasInput/Canvas") && Obj("Main Camera").GetComponent<CameraFollow>().enabled);
         Do("touch Level1/L1/TrajBox", "wait 0.1");
         Assert.True(Active("CavasInstruction/Panel"));
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0f, Time.timeScale);
     }
 }

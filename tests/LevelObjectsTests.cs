@@ -30,6 +30,8 @@ public class LevelObjectsTests : GameTest
         Do("wait 10");
         Assert.Equal(0.5f, Ball.mass);
         Assert.False(Active("Player/Shield"));
+        Do("click CanvasInput/Canvas/btnShield", "wait 6", "click CanvasInput/Canvas/btnShield", "wait 5");
+        Assert.Equal(5f, Ball.mass);
 
         Do("leave Level1/L1/Area");
         int bullets = Engine.Roots.Count(g => g.name == "Bullet(Clone)");
@@ -57,9 +59,9 @@ public class LevelObjectsTests : GameTest
         Assert.False(Active("CanvasPlayerHealth/Panel") || Active(machine + "Target/Effect") || Active("Player/BallParticles"));
         Assert.False(Obj(machine + "Target").GetComponent<Target2>().enabled || Obj(machine + "Base").GetComponent<Target_>().enabled);
 
-        Do("touch Level1/L1/Area2");
-        CoinEarn.health = -1; // two hits in one frame pass zero; the fail check looks for zero exactly
-        Do("wait 1.05");
+        Do("touch Level1/L1/Area2", "wait 0.96");
+        CoinEarn.health = 0; // at zero when the tick comes; the fail check in that frame refills it after
+        Do("wait 0.02");
         Assert.False(Obj(machine + "Target").GetComponent<LookAt_Target>().enabled);
     }
 
@@ -84,7 +86,9 @@ public class LevelObjectsTests : GameTest
         Assert.True(Obj("Level1/L1/FloorTexture1").transform.localPosition.y > -1f);
         Assert.True(Active("Level1/L1/FloorTexture1/PortalOut") && !Active("Level1/L1/FloorTexture1/PortalIn"));
 
-        Do("touch Level1/L1/obstcl_1", "wait 0.2");
+        Do("touch Level1/L1/obstcl_1", "wait 0.6");
+        Assert.Equal(1f, Obj("Level1/L1/obstcl_1/Platform").transform.position.y);
+        Do("land Level1/L1/obstcl_1", "wait 0.7");
         Assert.True(Obj("Level1/L1/obstcl_1/Platform").transform.position.y < 1f);
         Do("touch Level1/L1/obstcl_3");
         Assert.Equal("Please change the ball..............", Text(hint));
@@ -123,6 +127,12 @@ public class LevelObjectsTests : GameTest
         Assert.InRange(Obj("Level1/L1/FloorDown").transform.position.y, -0.013f, 0f);
         Assert.InRange(Obj("Level1/L1/MovingCube").transform.position.z, -0.1001f, -0.0999f);
 
+        Do("land Level1/L1/Lift", "off Level1/L1/Lift", "wait 1");
+        Assert.Equal(0f, lift.position.y);
+        Do("land Level1/L1/Lift", "wait 1.5", "off Level1/L1/Lift", "wait 1", "land Level1/L1/Lift", "wait 1.1");
+        Assert.True(lift.position.y > 3f);
+        Do("off Level1/L1/Lift", "wait 2.1");
+
         Do("land Level1/L1/Lift", "wait 0.75", "touch Level1/L1/Fail");
         float held = lift.position.y;
         Do("wait 0.5");
@@ -154,15 +164,15 @@ public class LevelObjectsTests : GameTest
     }
 
     [Fact]
-    public void LaserGauge_FillsFromOneSecondOn()
+    public void LaserGauge_FillsATenthEachSecondFromOneSecondOn()
     {
         Start();
         Do("click MainMenu/Panel/btnPlay", "wait 0.9");
         Assert.Equal(0f, Obj("Laser").GetComponent<UnityEngine.UI.Image>().fillAmount);
         Do("wait 0.2");
-        Assert.InRange(Obj("Laser").GetComponent<UnityEngine.UI.Image>().fillAmount, 0.1f, 0.9f);
+        Assert.Equal(0.1f, Obj("Laser").GetComponent<UnityEngine.UI.Image>().fillAmount);
         Do("wait 1");
-        Assert.Equal(1f, Obj("Laser").GetComponent<UnityEngine.UI.Image>().fillAmount);
+        Assert.Equal(0.2f, Obj("Laser").GetComponent<UnityEngine.UI.Image>().fillAmount);
     }
 
     [Fact]

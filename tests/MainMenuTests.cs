@@ -16,7 +16,7 @@ public class MainMenuTests : GameTest
         Assert.Equal(new[] { 100, 150, 200, 190, 200, 210, 200, 220, 190, 225 }, GameLoader.LevelFinishTimeLimite);
         Assert.Equal(new[] { 10, 20, 40, 50, 50, 40, 52, 50, 52, 54 }, GameLoader.BallHealth);
         Assert.Equal(21, GameLoader.LevelFinishNeededDiamond[9]);
-        Assert.Equal(2, GameLoader.NumberOfTry[0]);
+        Assert.Equal(Enumerable.Repeat(2, 10), GameLoader.NumberOfTry);
 
         PlayerPrefs.SetInt(PPs.PPCURR_LEVEL, 3);
         PlayerPrefs.SetInt(PPs.PPMAX_LEVEL, 4);
@@ -74,7 +74,7 @@ public class MainMenuTests : GameTest
 
         Engine.Reset();
         Scenes.Start();
-        Assert.Equal(0.4f, AudioListener.volume);
+        Assert.Equal(0.3f, AudioListener.volume);
         Do("click MainMenu/Panel/btnSetting");
         Assert.Equal(0.3f, Obj("CanvSetting/Panel/sldSound").GetComponent<Slider>().value);
     }
