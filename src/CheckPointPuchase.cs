@@ -86,7 +86,7 @@ public class CheckPointPuchase : MonoBehaviour
     void Start()
     {
         //transform the total coins on the texts..
-        GameObject.Find("CanvasInput").transform.Find("Canvas").transform.Find("txtEarn").GetComponent<Text>().text = "" + PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+        GameObject.Find("CanvasInput").transform.Find("Canvas").transform.Find("txtEarn").GetComponent<Text>().text = "" + PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
     }
 
     // Update is called once per frame
@@ -767,15 +767,15 @@ public class CheckPointPuchase : MonoBehaviour
 
         // The guard ensures the coin total never drops below zero. For example, with 45 coins and
         // a cost of 30, 15 remain.
-        if (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin) >= cost_checkpoint)
+        if (PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin) >= cost_checkpoint)
         {
-            int total_coins = PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+            int total_coins = PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
             int left_coin = total_coins - cost_checkpoint;
-            PlayerPrefs.SetInt(PPs1.PPSTotalEarnCoin, left_coin);
+            PlayerPrefs.SetInt(PPs.PPSTotalEarnCoin, left_coin);
             // Saving immediately keeps the deduction on disk even if the game quits before
             // PlayerPrefs would otherwise flush.
             PlayerPrefs.Save();
-            GameObject.Find("CanvasInput").transform.Find("Canvas").transform.Find("txtEarn").GetComponent<Text>().text = "" + PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+            GameObject.Find("CanvasInput").transform.Find("Canvas").transform.Find("txtEarn").GetComponent<Text>().text = "" + PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
 
             GameObject.Find("CanvasCheckPoint").transform.Find("Canvas").transform.Find("btnOk").GetComponent<Button>().gameObject.SetActive(false);
             GameObject.Find("CanvasCheckPoint").transform.Find("Canvas").transform.Find("btnYes").GetComponent<Button>().gameObject.SetActive(true);
@@ -902,14 +902,14 @@ public class CheckPointPuchase : MonoBehaviour
         GameObject.Find("CanvasInput").transform.GetChild(0).gameObject.SetActive(true);
         GameObject.Find("Main Camera").gameObject.GetComponent<CameraFollow>().enabled = true;
 
-        if (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin) >= cost_checkpoint)
+        if (PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin) >= cost_checkpoint)
             
             {
-            int total_coins = PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+            int total_coins = PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
             int left_coin = total_coins - cost_checkpoint;
-            PlayerPrefs.SetInt(PPs1.PPSTotalEarnCoin, left_coin);
+            PlayerPrefs.SetInt(PPs.PPSTotalEarnCoin, left_coin);
             PlayerPrefs.Save();
-            GameObject.Find("CanvasInput").transform.Find("Canvas").transform.Find("txtEarn").GetComponent<Text>().text = "" + PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+            GameObject.Find("CanvasInput").transform.Find("Canvas").transform.Find("txtEarn").GetComponent<Text>().text = "" + PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
 
             GameObject.Find("CanvasCheckPoint2").transform.Find("Canvas").transform.Find("btnOk").GetComponent<Button>().gameObject.SetActive(false);
             GameObject.Find("CanvasCheckPoint2").transform.Find("Canvas").transform.Find("btnYes").GetComponent<Button>().gameObject.SetActive(true);

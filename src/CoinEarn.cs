@@ -57,7 +57,7 @@ public class CoinEarn : MonoBehaviour {
 		// The slider spans zero to the level's starting health, set here before any damage is
 		// taken.
 		healthslider.maxValue = health;
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtEarn").GetComponent<Text>().text=""+PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtEarn").GetComponent<Text>().text=""+PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
 	}
 
 	void Update () {

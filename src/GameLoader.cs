@@ -375,49 +375,49 @@ public class GameLoader : MonoBehaviour
 	/// </summary>
 	void ExecuteForLevelFinish()
 	{
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL0_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL0_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL0_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL0_,0);
 		}
 		
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL1_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL1_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL1_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL1_,0);
 		}
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL2_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL2_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL2_,0);
-		}
-		
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL3_))
-		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL3_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL2_,0);
 		}
 		
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL3_))
+		{
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL3_,0);
+		}
 		
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL4_))
+		
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL4_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL4_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL4_,0);
 		}
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL5_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL5_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL5_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL5_,0);
 		}
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL6_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL6_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL6_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL6_,0);
 		}
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL7_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL7_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL7_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL7_,0);
 		}
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL8_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL8_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL8_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL8_,0);
 		}
-		if(!PlayerPrefs.HasKey(PPs1.PPSLevelFinishL9_))
+		if(!PlayerPrefs.HasKey(PPs.PPSLevelFinishL9_))
 		{
-			PlayerPrefs.SetInt(PPs1.PPSLevelFinishL9_,0);
+			PlayerPrefs.SetInt(PPs.PPSLevelFinishL9_,0);
 		}
 		
 		

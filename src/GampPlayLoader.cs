@@ -90,11 +90,11 @@ public class GampPlayLoader : MonoBehaviour {
 	private void LoadCurrentLevel(int currLevel){
 
 		Time.timeScale = 1;
-		print ("complete level value::::"+PlayerPrefs.GetInt (PPs1.PPSLevelFinishL + (currLevel - 1)));
+		print ("complete level value::::"+PlayerPrefs.GetInt (PPs.PPSLevelFinishL + (currLevel - 1)));
 		print ("Current Level:::::::::::::gameplay" + GameLoader.CurretnLevel);
 		// A stored 1 under this level's key means it was already finished, so the goal panel is
 		// skipped.
-		if(PlayerPrefs.GetInt(PPs1.PPSLevelFinishL + (currLevel - 1)) == 1){
+		if(PlayerPrefs.GetInt(PPs.PPSLevelFinishL + (currLevel - 1)) == 1){
 
 			GameObject.Find ("Main Camera").gameObject.GetComponent<CameraFollow> ().enabled = true;
 			GameObject.Find ("Player").GetComponent<Renderer>().material.SetColor("_EmissionColor", sky);
@@ -105,7 +105,7 @@ public class GampPlayLoader : MonoBehaviour {
 
 			// The pickup goal counts as met only when the stored count equals the required count
 			// exactly.
-			if (PlayerPrefs.GetInt(PPs1.PPSPickupL + (currLevel - 1))== GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel -1]) {
+			if (PlayerPrefs.GetInt(PPs.PPSPickupL + (currLevel - 1))== GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel -1]) {
 				
 				pickupflag.GetComponent<Image> ().sprite = FlagImage;
 
@@ -116,7 +116,7 @@ public class GampPlayLoader : MonoBehaviour {
 			}
 
 			// The health goal is met at half of BallHealth; with 10, a stored 5 counts.
-			if (PlayerPrefs.GetInt (PPs1.PPSTouchL + (currLevel - 1)) >= GameLoader.BallHealth[GameLoader.CurretnLevel -1]/2) {
+			if (PlayerPrefs.GetInt (PPs.PPSTouchL + (currLevel - 1)) >= GameLoader.BallHealth[GameLoader.CurretnLevel -1]/2) {
 				
 				healthflag.GetComponent<Image> ().sprite = FlagImage;
 
@@ -127,7 +127,7 @@ public class GampPlayLoader : MonoBehaviour {
 			}
 
 
-			if (PlayerPrefs.GetInt(PPs1.PPSTimeL + (currLevel - 1)) == 1) {
+			if (PlayerPrefs.GetInt(PPs.PPSTimeL + (currLevel - 1)) == 1) {
 				
 				clockflag.GetComponent<Image> ().sprite = FlagImage;
 

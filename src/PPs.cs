@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// PlayerPrefs key names for the settings and level progress, on the same prefix as PPs1.
+/// PlayerPrefs key names for the settings and level progress; the per-level records are in
+/// PPs.LevelRecords.cs, on the same prefix.
 /// </summary>
-public class PPs : MonoBehaviour {
+public partial class PPs : MonoBehaviour {
 
 	// number of levels; the per-level tables in GameLoader are sized with it
 	public static int TOTAL_LEVEL = 10;

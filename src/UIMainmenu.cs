@@ -33,7 +33,7 @@ public class UIMainmenu : MonoBehaviour
     void Update()
     {
         // Runs every frame. A missing key reads as 0.
-        canv_trans.Find("txtEarn").GetComponent<UnityEngine.UI.Text>().text = "" + PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin);
+        canv_trans.Find("txtEarn").GetComponent<UnityEngine.UI.Text>().text = "" + PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin);
     }
 
     void ShowAds()

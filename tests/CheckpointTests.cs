@@ -16,7 +16,7 @@ public class CheckpointTests : GameTest
         Assert.Equal(1, Count("[sound] offer on Canvas"));
 
         Do("click " + Offer + "btnYes");
-        Assert.Equal((30, "30"), (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), Text("CanvasInput/Canvas/txtEarn")));
+        Assert.Equal((30, "30"), (PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin), Text("CanvasInput/Canvas/txtEarn")));
         Assert.True(CheckPointPuchase.isCheckPoint);
         Assert.Equal(new Vector3(57.06f, -2.2f, -14f), BallAt);
         Assert.False(Obj("CanvasCheckPoint/Canvas").GetComponent<CanvasSound>().enabled || Active("CanvasCheckPoint/Canvas"));
@@ -38,7 +38,7 @@ public class CheckpointTests : GameTest
         Do("touch Level3/L3/CheckPoint1", "click " + Offer + "btnYes");
         Assert.Equal(("No Enough Coin for purchase the checkpoint.", "70"), (Text(Offer + "Message"), Text(Offer + "Cost")));
         Assert.True(Active(Offer + "btnOk") && !Active(Offer + "btnYes") && !Active(Offer + "btnNo"));
-        Assert.Equal((0f, 69, false), (Time.timeScale, PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint));
+        Assert.Equal((0f, 69, false), (Time.timeScale, PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint));
         Do("click " + Offer + "btnOk");
         Assert.Equal((1f, new Vector3(0.1f, 0.2f, 0.9f)), (Time.timeScale, BallAt));
         Assert.False(Active("CanvasCheckPoint/Canvas"));
@@ -73,7 +73,7 @@ public class CheckpointTests : GameTest
         Assert.Equal(new Vector3(53.86f, -0.36f, -26.07f), BallAt);
         Do("touch Level10/L10/CheckPoint2", "click CanvasCheckPoint2/Canvas/btnYes");
         Assert.Equal(new Vector3(49.86f, 0.73f, 9.23f), BallAt);
-        Assert.Equal((50, false, true), (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint, CheckPointPuchase.isCheckPoint2));
+        Assert.Equal((50, false, true), (PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin), CheckPointPuchase.isCheckPoint, CheckPointPuchase.isCheckPoint2));
 
         Do("roll 100 0 0", "roll 0 0 0");
         for (int i = 0; i < 54; i++) Do("touch Level10/L10/Obstcle");
@@ -87,7 +87,7 @@ public class CheckpointTests : GameTest
         Do("touch Level5/L5/L52");
         Assert.Equal(("Do you want to get insurance of ball??", "50"), (Text("CanvasCheckPoint2/Canvas/Message_"), Text("CanvasCheckPoint2/Canvas/Cost_")));
         Do("click CanvasCheckPoint2/Canvas/btnYes");
-        Assert.Equal((10, new Vector3(0.1f, 0.2f, 0.9f)), (PlayerPrefs.GetInt(PPs1.PPSTotalEarnCoin), BallAt));
+        Assert.Equal((10, new Vector3(0.1f, 0.2f, 0.9f)), (PlayerPrefs.GetInt(PPs.PPSTotalEarnCoin), BallAt));
         for (int i = 0; i < 50; i++) Do("touch Level5/L5/Obstcle");
         Assert.Equal(new Vector3(15.94f, 0.49f, -3.46f), BallAt);
         Do("touch Level5/L5/L51");

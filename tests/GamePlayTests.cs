@@ -8,7 +8,7 @@ public class GamePlayTests : GameTest
     [Fact]
     public void Play_LoaderThenGoalPanel_OkStartsLevel_FinishedLevelSkipsPanel()
     {
-        PlayerPrefs.SetInt(PPs1.PPSPickupL + "0", 10);
+        PlayerPrefs.SetInt(PPs.PPSPickupL + "0", 10);
         Start();
         CoinEarn.count = 4;
         Obj("MainMenu/Panel/btnPlay").GetComponent<Button>().onClick.Invoke();
@@ -31,7 +31,7 @@ public class GamePlayTests : GameTest
         Assert.InRange(TimerText.timerc, 0.95f, 1.05f);
 
         Engine.Reset();
-        PlayerPrefs.SetInt(PPs1.PPSLevelFinishL + "0", 1);
+        PlayerPrefs.SetInt(PPs.PPSLevelFinishL + "0", 1);
         Start();
         Do("click MainMenu/Panel/btnPlay");
         Assert.True(Active("Level1/L1"));

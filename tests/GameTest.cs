@@ -42,7 +42,7 @@ public abstract class GameTest : IDisposable
     protected static void Start(int level = 1, int coins = 0)
     {
         PlayerPrefs.SetInt(PPs.PPCURR_LEVEL, level);
-        PlayerPrefs.SetInt(PPs1.PPSTotalEarnCoin, coins);
+        PlayerPrefs.SetInt(PPs.PPSTotalEarnCoin, coins);
         PlayerPrefs.Save();
         Scenes.Start();
     }

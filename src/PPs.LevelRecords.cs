@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// PlayerPrefs key names. Each group has one base name plus a level digit 0 to 9, so the stored
-/// values exist for ten levels only.
+/// PlayerPrefs key names of the per-level records. Each group has one base name plus a level digit
+/// 0 to 9, so the stored values exist for ten levels only.
 /// </summary>
-public class PPs1 : MonoBehaviour {
+public partial class PPs : MonoBehaviour {
 
 	// save earn coin for touch behaviour levelwise
 	public static string PPSTouchL = "com.game.neon.ball.balance.touch";
