@@ -166,7 +166,7 @@ public static class Scenes
         Label("txtScore", hud);
         Label("txttry", hud);
         gameOver.healthSlider = coinEarn.healthslider = Add<Slider>(Obj("sldHealth", hud));
-        Btn("btnShield", hud, () => Level(GameLoader.CurretnLevel, "Tower1/Machine/Target/Muzzle").GetComponent<Target_fire>().OnclickShield());
+        Btn("btnShield", hud, () => Level(GameLoader.CurrentLevel, "Tower1/Machine/Target/Muzzle").GetComponent<Target_fire>().OnclickShield());
 
         (purchase.Message, purchase.Cost) = Offer("CanvasCheckPoint", "", purchase.OnClickYes, purchase.OnClickNo, purchase.OnClickOk);
         (purchase.Message_, purchase.Cost_) = Offer("CanvasCheckPoint2", "_", purchase.OnClickYes1, purchase.OnClickNo1, purchase.OnClickOk1);

@@ -265,7 +265,7 @@ public class CheckPointPuchase : MonoBehaviour
             {
 
                 GameObject.Find("CanvasPlayerHealth").transform.GetChild(0).gameObject.SetActive(false);
-                GameObject.Find("Level" + GameLoader.CurretnLevel.ToString ()).transform.Find("L" + GameLoader.CurretnLevel.ToString ()).transform.Find ( "TowerShock" ).transform.Find("Machine").GetChild(0).transform.GetChild(0).gameObject.SetActive ( false );
+                GameObject.Find("Level" + GameLoader.CurrentLevel.ToString ()).transform.Find("L" + GameLoader.CurrentLevel.ToString ()).transform.Find ( "TowerShock" ).transform.Find("Machine").GetChild(0).transform.GetChild(0).gameObject.SetActive ( false );
             }
         }
     }
@@ -623,47 +623,47 @@ public class CheckPointPuchase : MonoBehaviour
             // Prices depend on the current level. For levels outside 2 to 10, cost_checkpoint
             // keeps whatever value was set last.
             Message.text = "Do you want to reach at checkpoint??";
-                if (GameLoader.CurretnLevel == 2)
+                if (GameLoader.CurrentLevel == 2)
                 {
                     Cost.text = "50";
                     cost_checkpoint = 50;
                 }
-                if (GameLoader.CurretnLevel == 3)
+                if (GameLoader.CurrentLevel == 3)
                 {
                     Cost.text = "70";
                     cost_checkpoint = 70;
                 }
-                if (GameLoader.CurretnLevel == 4)
+                if (GameLoader.CurrentLevel == 4)
                 {
                     Cost.text = "70";
                     cost_checkpoint = 70;
                 }
-                if (GameLoader.CurretnLevel == 5)
+                if (GameLoader.CurrentLevel == 5)
                 {
                     Cost.text = "70";
                     cost_checkpoint = 70;
                 }
-                if (GameLoader.CurretnLevel == 6)
+                if (GameLoader.CurrentLevel == 6)
                 {
                     Cost.text = "80";
                     cost_checkpoint = 80;
                 }
-                if (GameLoader.CurretnLevel == 7)
+                if (GameLoader.CurrentLevel == 7)
                 {
                     Cost.text = "100";
                     cost_checkpoint = 100;
                 }
-                if (GameLoader.CurretnLevel == 8)
+                if (GameLoader.CurrentLevel == 8)
                 {
                     Cost.text = "120";
                     cost_checkpoint = 120;
                 }
-                if (GameLoader.CurretnLevel == 9)
+                if (GameLoader.CurrentLevel == 9)
                 {
                     Cost.text = "150";
                     cost_checkpoint = 150;
                 }
-                if (GameLoader.CurretnLevel == 10)
+                if (GameLoader.CurrentLevel == 10)
                 {
                     Cost.text = "200";
                     cost_checkpoint = 200;
@@ -699,37 +699,37 @@ public class CheckPointPuchase : MonoBehaviour
             GameObject.Find("CanvasCheckPoint2").transform.GetChild(0).gameObject.SetActive(true);
 
             Message_.text = "Do you want to reach at checkpoint??";
-                if (GameLoader.CurretnLevel == 4)
+                if (GameLoader.CurrentLevel == 4)
                 {
                     Cost_.text = "80";
                     cost_checkpoint = 80;
                 }
-                if (GameLoader.CurretnLevel == 5)
+                if (GameLoader.CurrentLevel == 5)
                 {
                     Cost_.text = "80";
                     cost_checkpoint = 80;
                 }
-                if (GameLoader.CurretnLevel == 6)
+                if (GameLoader.CurrentLevel == 6)
                 {
                     Cost_.text = "80";
                     cost_checkpoint = 80;
                 }
-                if (GameLoader.CurretnLevel == 7)
+                if (GameLoader.CurrentLevel == 7)
                 {
                     Cost_.text = "120";
                     cost_checkpoint = 120;
                 }
-                if (GameLoader.CurretnLevel == 8)
+                if (GameLoader.CurrentLevel == 8)
                 {
                     Cost_.text = "150";
                     cost_checkpoint = 150;
                 }
-                if (GameLoader.CurretnLevel == 9)
+                if (GameLoader.CurrentLevel == 9)
                 {
                     Cost_.text = "200";
                     cost_checkpoint = 200;
                 }
-                if (GameLoader.CurretnLevel == 10)
+                if (GameLoader.CurrentLevel == 10)
                 {
                     Cost_.text = "250";
                     cost_checkpoint = 250;
@@ -787,40 +787,40 @@ public class CheckPointPuchase : MonoBehaviour
             // already set their flag on the trigger.
             if (ischeckpoint)
             {
-                if (GameLoader.CurretnLevel == 2)
+                if (GameLoader.CurrentLevel == 2)
                 {
                     isL21st = true;
                 }
-                else if (GameLoader.CurretnLevel == 3)
+                else if (GameLoader.CurrentLevel == 3)
                 {
                     isL31st = true;
                 }
-                else if (GameLoader.CurretnLevel == 4)
+                else if (GameLoader.CurrentLevel == 4)
                 {
                     isL41st = true;
                 }
-                else if (GameLoader.CurretnLevel == 5)
+                else if (GameLoader.CurrentLevel == 5)
                 {
                     isL51st = true;
                 }
-                else if (GameLoader.CurretnLevel == 6)
+                else if (GameLoader.CurrentLevel == 6)
                 {
                     isL61st = true;
                 }
-                else if (GameLoader.CurretnLevel == 7)
+                else if (GameLoader.CurrentLevel == 7)
                 {
                     print("level 7..........");
                     isL71st = true;
                 }
-                else if (GameLoader.CurretnLevel == 8)
+                else if (GameLoader.CurrentLevel == 8)
                 {
                     isL81st = true;
                 }
-                else if(GameLoader.CurretnLevel == 9)
+                else if(GameLoader.CurrentLevel == 9)
                 {
                     isL91st = true;
                 }
-                else if (GameLoader.CurretnLevel == 10)
+                else if (GameLoader.CurrentLevel == 10)
                 {
                     isL101st = true;
                 }
@@ -921,39 +921,39 @@ public class CheckPointPuchase : MonoBehaviour
             GameObject.Find("CanvasCheckPoint2").transform.GetChild(0).gameObject.SetActive(false);
             if (ischeckpoint2)
             {
-                if (GameLoader.CurretnLevel == 4)
+                if (GameLoader.CurrentLevel == 4)
                 {
                     // The first flag must be cleared, because CP_Position checks it before the
                     // second flag.
                     isL41st = false;
                     isL42nd = true;
                 }
-                else if (GameLoader.CurretnLevel == 5)
+                else if (GameLoader.CurrentLevel == 5)
                 {
                     isL51st = false;
                     isL52nd = true;
                 }
-                else if (GameLoader.CurretnLevel == 6)
+                else if (GameLoader.CurrentLevel == 6)
                 {
                     isL61st = false;
                     isL62nd = true;
                 }
-                else if(GameLoader.CurretnLevel == 7)
+                else if(GameLoader.CurrentLevel == 7)
                 {
                     isL71st = false;
                     isL72nd = true;
                 }
-                else if (GameLoader.CurretnLevel == 8) 
+                else if (GameLoader.CurrentLevel == 8) 
                 {
                     isL81st = false;
                     isL82nd = true;
                 }
-                else if (GameLoader.CurretnLevel == 9)
+                else if (GameLoader.CurrentLevel == 9)
                 {
                     isL91st = false;
                     isL92nd = true;
                 }        
-                else if (GameLoader.CurretnLevel == 10)
+                else if (GameLoader.CurrentLevel == 10)
                 {
                     isL101st = false;
                     isL102nd = true;

@@ -45,15 +45,15 @@ public class CoinEarn : MonoBehaviour {
 
 
 	/// <summary>
-	/// Level values are read with CurretnLevel-1, so CurretnLevel is one-based and must be at least
+	/// Level values are read with CurrentLevel-1, so CurrentLevel is one-based and must be at least
 	/// 1.
 	/// </summary>
 	void OnEnable(){
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtlevelno").GetComponent<Text>().text=""+GameLoader.CurretnLevel;
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtlevelno").GetComponent<Text>().text=""+GameLoader.CurrentLevel;
 		timeText = GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttimer").GetComponent<Text>();
 		timeText.text = "Time..";
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text=""+"0"+"/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel-1];
-		health = GameLoader.BallHealth [GameLoader.CurretnLevel - 1];
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text=""+"0"+"/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
+		health = GameLoader.BallHealth [GameLoader.CurrentLevel - 1];
 		// The slider spans zero to the level's starting health, set here before any damage is
 		// taken.
 		healthslider.maxValue = health;
@@ -74,7 +74,7 @@ public class CoinEarn : MonoBehaviour {
 
 		// Equality, not >=, so a frame that skips past the limit second never ends the run;
 		// isTimeOver stops this from firing again.
-		if (time_ == GameLoader.LevelFinishTimeLimite [GameLoader.CurretnLevel-1]) {
+		if (time_ == GameLoader.LevelFinishTimeLimite [GameLoader.CurrentLevel-1]) {
 			GameOver.isCanvasOn = true;
 			GameObject.Find ("CanvasTimeover").transform.GetChild (0).gameObject.SetActive (true);
 			isTimeOver = true;
@@ -90,7 +90,7 @@ public class CoinEarn : MonoBehaviour {
 
 			// With a bought checkpoint the ball is refilled and respawned instead of failing.
 			if (CheckPointPuchase.isCheckPoint || CheckPointPuchase.isCheckPoint2) {
-				health = GameLoader.BallHealth [GameLoader.CurretnLevel - 1];
+				health = GameLoader.BallHealth [GameLoader.CurrentLevel - 1];
 				CheckPointPuchase.PrepareGameOver1();
 			}
 			else{
@@ -105,7 +105,7 @@ public class CoinEarn : MonoBehaviour {
 			else{
 				// Health is refilled before the fail screen, so this branch does not run again on
 				// the next frame.
-				health = GameLoader.BallHealth [GameLoader.CurretnLevel - 1];
+				health = GameLoader.BallHealth [GameLoader.CurrentLevel - 1];
 				PrepareGameOver ();
 			}
 		}
@@ -176,7 +176,7 @@ public class CoinEarn : MonoBehaviour {
 	}
 
 	private void setText(){
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").Find ("txtScore").GetComponent<Text> ().text=count.ToString()+" / "+GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel-1] ;
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").Find ("txtScore").GetComponent<Text> ().text=count.ToString()+" / "+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1] ;
 	}
 	/// <summary>
 	/// Score = time share * time_ratio + pickup share * pickup_ratio + health share * health_ratio,
@@ -187,29 +187,29 @@ public class CoinEarn : MonoBehaviour {
 		GameObject.Find ("CanvasInput").transform.GetChild (0).gameObject.SetActive (false);
 		isLevelFinish = true;
 
-		float LevelFinishNeededDiamond_value = GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel-1];
+		float LevelFinishNeededDiamond_value = GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
 		float count_val = count;
 		// A level that needs zero coins divides by zero here and gives Infinity or NaN.
 		per_pickup = (count_val*100)/LevelFinishNeededDiamond_value;
 		float per_earnpickup = (per_pickup*pickup_ratio)/100;
-		float time_limit = GameLoader.LevelFinishTimeLimite[GameLoader.CurretnLevel-1];
+		float time_limit = GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel-1];
 		float pltime = TimerText.timerc;
-		float per_eraetime = 0;
+		float per_earntime = 0;
 		// Finishing within the limit always earns the full time share, because pltime is set to
 		// the limit and 100% follows; finishing late earns none.
-		if (pltime <= GameLoader.LevelFinishTimeLimite [GameLoader.CurretnLevel - 1]) {
-			pltime = GameLoader.LevelFinishTimeLimite[GameLoader.CurretnLevel-1];
+		if (pltime <= GameLoader.LevelFinishTimeLimite [GameLoader.CurrentLevel - 1]) {
+			pltime = GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel-1];
 			per_time = (pltime * 100) / time_limit;
-			per_eraetime = (per_time * time_ratio) / 100;
+			per_earntime = (per_time * time_ratio) / 100;
 
 
 		}
-		float bhealth = GameLoader.BallHealth[GameLoader.CurretnLevel-1];
+		float bhealth = GameLoader.BallHealth[GameLoader.CurrentLevel-1];
 		float cal_health = health;
 		per_health = (cal_health * 100)/bhealth;
 		float per_earnhealth = (per_health * health_ratio) / 100;
 
-		total_per_earn = per_eraetime + per_earnpickup + per_earnhealth;
+		total_per_earn = per_earntime + per_earnpickup + per_earnhealth;
 
 		GameObject.Find ("CanvasGameOver").transform.GetChild (0).gameObject.SetActive (true);
 	}

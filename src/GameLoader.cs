@@ -9,7 +9,7 @@ public class GameLoader : MonoBehaviour
 	/// <summary>
 	/// Static so other scripts can read the level state without a reference to this object.
 	/// </summary>
-	public static int CurretnLevel;
+	public static int CurrentLevel;
 	public static int MaxLevel;
 	public static int rate = 5;
 	public static int[] LevelFinishTimeLimite = null;
@@ -64,7 +64,7 @@ public class GameLoader : MonoBehaviour
 		AssignMusicSettings ();
 		AssignSoundSettings ();		
 		setGet_CurrentLevel();
-		serGet_MaxLevel();
+		setGet_MaxLevel();
 
 
 		// The tables are rebuilt on every Start and sized by PPs.TOTAL_LEVEL. The Assign methods
@@ -430,18 +430,18 @@ public class GameLoader : MonoBehaviour
 	{
 		if (PlayerPrefs.HasKey (PPs.PPCURR_LEVEL))
 		{
-			CurretnLevel = PlayerPrefs.GetInt (PPs.PPCURR_LEVEL);
+			CurrentLevel = PlayerPrefs.GetInt (PPs.PPCURR_LEVEL);
 		} else
 		{
 			PlayerPrefs.SetInt (PPs.PPCURR_LEVEL, 1);
-			CurretnLevel = 1;
+			CurrentLevel = 1;
 			PlayerPrefs.Save ();
 		}
 	}
 	/// <summary>
 	/// Defaults the highest reached level to 1 on first run; otherwise loads it.
 	/// </summary>
-	void serGet_MaxLevel()
+	void setGet_MaxLevel()
 	{
 		if (PlayerPrefs.HasKey (PPs.PPMAX_LEVEL))
 		{

@@ -57,16 +57,16 @@ public class GameOver : MonoBehaviour {
         if (other.gameObject.tag == "Area")
         {
             // Tower lookups follow the path Level{n}/L{n}/Tower1/Machine, with n taken from
-            // GameLoader.CurretnLevel. GameObject.Find only sees active objects, so a missing or
+            // GameLoader.CurrentLevel. GameObject.Find only sees active objects, so a missing or
             // inactive level root throws a NullReferenceException here.
-            stop_ball = GameObject.Find("Level"+GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>();
+            stop_ball = GameObject.Find("Level"+GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>();
             // stop_bullet is called while Target_fire is still enabled; the component is disabled
             // only afterwards, at the end of this block.
             stop_ball.stop_bullet();//level shifting
             GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(false);
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = false;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;//level shifting
         }
         if (other.gameObject.tag == "Area2")
         {
@@ -74,16 +74,16 @@ public class GameOver : MonoBehaviour {
              // health canvas and the ball particles, and disables the tower's aiming scripts.
              health_tower = false;//level shifting
             print("value of health::::::::::"+ health_tower);
-            stop_target = GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();//level shifting
+            stop_target = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();//level shifting
             stop_target.stop_health();//level shifting
             print("exit from area:::::::::::::");
             GameObject.Find("CanvasPlayerHealth").transform.GetChild(0).gameObject.SetActive(false);//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).transform.GetChild(0).gameObject.SetActive(false);//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).transform.GetChild(0).gameObject.SetActive(false);//level shifting
             ball_prtl.SetActive(false);
             print("health activity false.........");
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;//level shifting//level shifting//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = false;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;//level shifting//level shifting//level shifting
             print("after setting exit from area:::::::::::::");
         }
     
@@ -101,19 +101,19 @@ public class GameOver : MonoBehaviour {
         if (other.gameObject.tag == "Area")
         {
             GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(true);//level shifting
-            stop_ball = GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>();
+            stop_ball = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>();
             stop_ball.start_bullet();
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;//level shifting
         }
         if (other.gameObject.tag == "Area2")
         {
-            stop_target = GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();//level shifting
+            stop_target = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();//level shifting
             stop_target.start_health();//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;//level shifting
         }
 
         if (other.gameObject.tag == "Trajery")
@@ -135,7 +135,7 @@ public class GameOver : MonoBehaviour {
                 Box_get = true;
                 Destroy(other.gameObject);
                 
-                Destroy(GameObject.Find("Level" + GameLoader.CurretnLevel).transform.Find("L" + GameLoader.CurretnLevel).transform.Find("Gate").transform.Find("Gate1").transform.GetChild(0).gameObject);//level shifting
+                Destroy(GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Gate").transform.Find("Gate1").transform.GetChild(0).gameObject);//level shifting
             }
             else
             {

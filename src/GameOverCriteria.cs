@@ -18,13 +18,13 @@ public class GameOverCriteria : MonoBehaviour {
 
 	void OnEnable(){
 
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtlevelno").GetComponent<Text>().text=""+GameLoader.CurretnLevel;
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttry").GetComponent<Text>().text=""+GameLoader.NumberOfTry[GameLoader.CurretnLevel-1];
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtlevelno").GetComponent<Text>().text=""+GameLoader.CurrentLevel;
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttry").GetComponent<Text>().text=""+GameLoader.NumberOfTry[GameLoader.CurrentLevel-1];
 		timeText = GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttimer").GetComponent<Text>();
 		timeText.text = "Time..";
-		print ("Level Number:::::::::"+(GameLoader.CurretnLevel-1));
-		print ("Total get diamonds......."+GameLoader.LevelFinishNeededDiamond [GameLoader.CurretnLevel - 1]);
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text=""+"0"+"/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel-1];
+		print ("Level Number:::::::::"+(GameLoader.CurrentLevel-1));
+		print ("Total get diamonds......."+GameLoader.LevelFinishNeededDiamond [GameLoader.CurrentLevel - 1]);
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text=""+"0"+"/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
 	}
 
 
@@ -35,7 +35,7 @@ public class GameOverCriteria : MonoBehaviour {
 			float time = TimerText.timerc;
 			print ("Time value:::"+time);
 			// Finishing exactly at the limit still counts as on time.
-			if (time<=GameLoader.LevelFinishTimeLimite[GameLoader.CurretnLevel-1]) {
+			if (time<=GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel-1]) {
 				isTime = true;
 			}
 				fun_gameover();
@@ -63,9 +63,9 @@ public class GameOverCriteria : MonoBehaviour {
 	}
 
 	private void setText(){
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").Find ("txtScore").GetComponent<Text> ().text=count.ToString()+" / "+GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel-1] ;
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").Find ("txtScore").GetComponent<Text> ().text=count.ToString()+" / "+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1] ;
 		// Only an exact match sets isPickup; once it is set it stays set until All_Tag_False.
-		if (count == GameLoader.LevelFinishNeededDiamond [GameLoader.CurretnLevel - 1]) {
+		if (count == GameLoader.LevelFinishNeededDiamond [GameLoader.CurrentLevel - 1]) {
 			isPickup = true;
 		}
 	}

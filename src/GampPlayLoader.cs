@@ -45,8 +45,8 @@ public class GampPlayLoader : MonoBehaviour {
 
 
 		sky = new Color(1.475882f, 1.475882f, 1.475882f, 0.5f);
-		// CurretnLevel starts at 1 while the arrays start at 0, so level 1 reads index 0.
-		timer = GameLoader.LevelFinishTimeLimite [GameLoader.CurretnLevel - 1];
+		// CurrentLevel starts at 1 while the arrays start at 0, so level 1 reads index 0.
+		timer = GameLoader.LevelFinishTimeLimite [GameLoader.CurrentLevel - 1];
 		setAllNewStart ();
 	}
 
@@ -83,7 +83,7 @@ public class GampPlayLoader : MonoBehaviour {
 		// Sets time back to normal so a pause or game over from the last run does not freeze the
 		// new one.
 		Time.timeScale = 1;
-		LoadCurrentLevel (GameLoader.CurretnLevel);
+		LoadCurrentLevel (GameLoader.CurrentLevel);
 		print ("all reset");
 
 	}
@@ -91,7 +91,7 @@ public class GampPlayLoader : MonoBehaviour {
 
 		Time.timeScale = 1;
 		print ("complete level value::::"+PlayerPrefs.GetInt (PPs.PPSLevelFinishL + (currLevel - 1)));
-		print ("Current Level:::::::::::::gameplay" + GameLoader.CurretnLevel);
+		print ("Current Level:::::::::::::gameplay" + GameLoader.CurrentLevel);
 		// A stored 1 under this level's key means it was already finished, so the goal panel is
 		// skipped.
 		if(PlayerPrefs.GetInt(PPs.PPSLevelFinishL + (currLevel - 1)) == 1){
@@ -105,7 +105,7 @@ public class GampPlayLoader : MonoBehaviour {
 
 			// The pickup goal counts as met only when the stored count equals the required count
 			// exactly.
-			if (PlayerPrefs.GetInt(PPs.PPSPickupL + (currLevel - 1))== GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel -1]) {
+			if (PlayerPrefs.GetInt(PPs.PPSPickupL + (currLevel - 1))== GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel -1]) {
 				
 				pickupflag.GetComponent<Image> ().sprite = FlagImage;
 
@@ -116,7 +116,7 @@ public class GampPlayLoader : MonoBehaviour {
 			}
 
 			// The health goal is met at half of BallHealth; with 10, a stored 5 counts.
-			if (PlayerPrefs.GetInt (PPs.PPSTouchL + (currLevel - 1)) >= GameLoader.BallHealth[GameLoader.CurretnLevel -1]/2) {
+			if (PlayerPrefs.GetInt (PPs.PPSTouchL + (currLevel - 1)) >= GameLoader.BallHealth[GameLoader.CurrentLevel -1]/2) {
 				
 				healthflag.GetComponent<Image> ().sprite = FlagImage;
 
@@ -137,8 +137,8 @@ public class GampPlayLoader : MonoBehaviour {
 
 			}
 
-			t_text.text = ""+ConvertTimeToString(GameLoader.LevelFinishTimeLimite[GameLoader.CurretnLevel -1]);
-			p_text.text = ""+GameLoader.LevelFinishNeededDiamond[GameLoader.CurretnLevel -1];
+			t_text.text = ""+ConvertTimeToString(GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel -1]);
+			p_text.text = ""+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel -1];
 			// The fixed "50%" matches the half-health rule above.
 			h_text.text = "50%";
 			GameObject.Find("Main Camera").gameObject.GetComponent<CameraFollow>().enabled = true;

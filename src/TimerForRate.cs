@@ -52,9 +52,9 @@ public class TimerForRate : MonoBehaviour
     {
         // Assumes exactly two minute digits; from 100 minutes on, the seconds substring shifts and
         // parsing breaks.
-        float mintue = float.Parse(strtime.Substring(0, 2));
+        float minute = float.Parse(strtime.Substring(0, 2));
         float second = float.Parse(strtime.Substring(3, 2));
 
-        return mintue * 60 + second;
+        return minute * 60 + second;
     }
 }

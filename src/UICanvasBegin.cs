@@ -19,7 +19,7 @@ public class UICanvasBegin : MonoBehaviour
         GameObject.Find("CanvasInput").transform.GetChild(0).gameObject.SetActive(true);
         // The level object "LevelN" must hold a child "LN" for the current level, or Find returns
         // null.
-        GameObject.Find("Level"+GameLoader.CurretnLevel).transform.Find("L" +GameLoader.CurretnLevel).gameObject.SetActive(true);
+        GameObject.Find("Level"+GameLoader.CurrentLevel).transform.Find("L" +GameLoader.CurrentLevel).gameObject.SetActive(true);
         // Restores normal time so physics and the timer run once the level starts.
         Time.timeScale = 1;
         GameObject.Find("Main Camera").gameObject.GetComponent<CameraFollow>().enabled = true ;

@@ -23,7 +23,7 @@ public class MainMenuTests : GameTest
         PlayerPrefs.Save();
         Engine.Reset();
         Scenes.Start();
-        Assert.Equal((3, 4), (GameLoader.CurretnLevel, GameLoader.MaxLevel));
+        Assert.Equal((3, 4), (GameLoader.CurrentLevel, GameLoader.MaxLevel));
 
         var loader = Obj("GameLoader");
         Do("click MainMenu/Panel/btnPlay", "click CanvasBegin/Panel/btnOk", "touch Level3/L3/Fail", "click CanvasGameFail/Panel/btnMenu");
