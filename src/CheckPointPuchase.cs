@@ -180,13 +180,13 @@ public class CheckPointPuchase : MonoBehaviour
     void showAds()
     {
         incrementShowAds++;
-        int RandomRightFail = UnityEngine.Random.Range(min1, max1);
+        int adToShow = UnityEngine.Random.Range(min1, max1);
 
-        print(incrementShowAds + " == " + RandomRightFail + " || " + incrementShowAds + " == " + max1);
+        print(incrementShowAds + " == " + adToShow + " || " + incrementShowAds + " == " + max1);
 
         // The second comparison guarantees an ad by the max1-th call even if the random draw is
         // never matched.
-        if (incrementShowAds == RandomRightFail || incrementShowAds == max1)
+        if (incrementShowAds == adToShow || incrementShowAds == max1)
         {
             // Turn 1 shows an interstitial and switches to turn 2, and turn 2 shows a video and
             // switches back. For example, the call sequence produces interstitial, video,

@@ -3,22 +3,22 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class ElevatorMove : MonoBehaviour {
-	bool flag;
+	bool isRising;
 	bool flag1;
 	public float EndPoint;
 	public Vector3 StartPoint;
 	// Use this for initialization
 	void Start () {
 		StartPoint = gameObject.transform.position;
-		flag = false;
+		isRising = false;
 		flag1 = false;
 	}
 	
 	// Update is called once per frame
 	void FixedUpdate () {
-		// flag turns on 0.5 s after the player lands; then the lift rises 0.1 on each physics
+		// isRising turns on 0.5 s after the player lands; then the lift rises 0.1 on each physics
 		// step.
-		if (flag) {
+		if (isRising) {
 			gameObject.transform.GetChild(0).gameObject.SetActive(false);
 			// The lift keeps rising while y is at or below EndPoint, so it can stop up to 0.1
 			// above it.
@@ -46,8 +46,8 @@ public class ElevatorMove : MonoBehaviour {
 			// Leaving stops the rise at once, and a rise still pending from landing; two seconds
 			// later the lift jumps back to StartPoint and child 0 shows again.
 			StopAllCoroutines ();
-			flag = false;
-			print ("exit from collider.....Flag value::"+flag);
+			isRising = false;
+			print ("exit from collider.....Flag value::"+isRising);
 			StartCoroutine (Wait1 ());
 
 		}
@@ -63,6 +63,6 @@ public class ElevatorMove : MonoBehaviour {
 	IEnumerator Wait(){
 
 		yield return new WaitForSeconds (0.5f);
-		flag = true;
+		isRising = true;
 	}
 }

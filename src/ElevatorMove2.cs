@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class ElevatorMove2 : MonoBehaviour {
-	bool flag;
+	bool isLowering;
 	public float EndPoint;
 	public GameObject Platform_move;
 	// Use this for initialization
@@ -13,14 +13,15 @@ public class ElevatorMove2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void FixedUpdate () {
-		// Once flag is set, lowers the platform 0.1 each physics step while it is above EndPoint.
-		if (flag && Platform_move.transform.position.y > EndPoint) {
+		// Once isLowering is set, lowers the platform 0.1 each physics step while it is above
+		// EndPoint.
+		if (isLowering && Platform_move.transform.position.y > EndPoint) {
 			Platform_move.transform.position = new Vector3 (Platform_move.transform.position.x, Platform_move.transform.position.y - 0.1f, Platform_move.transform.position.z);
 		}
 	}
 
 	/// <summary>
-	/// Sets flag 0.5 s after the player touches it, which starts the lowering above.
+	/// Sets isLowering 0.5 s after the player touches it, which starts the lowering above.
 	/// </summary>
 	void OnCollisionEnter(Collision other) {
 
@@ -33,6 +34,6 @@ public class ElevatorMove2 : MonoBehaviour {
 	IEnumerator Wait(){
 
 		yield return new WaitForSeconds (0.5f);
-		flag = true;
+		isLowering = true;
 	}
 }
