@@ -45,7 +45,7 @@ public class GameOver : MonoBehaviour {
         ball_mat =  ball.GetComponent<Renderer>().material;
         texture1_get = false;
         // The shield button stays hidden until the ball enters an "Area" trigger.
-        GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(false);//level shifting
+        GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(false);
     }
 
     private void OnEnable()
@@ -62,28 +62,28 @@ public class GameOver : MonoBehaviour {
             stop_ball = GameObject.Find("Level"+GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>();
             // stop_bullet is called while Target_fire is still enabled; the component is disabled
             // only afterwards, at the end of this block.
-            stop_ball.stop_bullet();//level shifting
+            stop_ball.stop_bullet();
             GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(false);
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = false;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;
         }
         if (other.gameObject.tag == "Area2")
         {
              // Leaving the shock zone clears health_tower, stops the health effect, hides the
              // health canvas and the ball particles, and disables the tower's aiming scripts.
-             health_tower = false;//level shifting
+             health_tower = false;
             print("value of health::::::::::"+ health_tower);
-            stop_target = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();//level shifting
-            stop_target.stop_health();//level shifting
+            stop_target = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();
+            stop_target.stop_health();
             print("exit from area:::::::::::::");
-            GameObject.Find("CanvasPlayerHealth").transform.GetChild(0).gameObject.SetActive(false);//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).transform.GetChild(0).gameObject.SetActive(false);//level shifting
+            GameObject.Find("CanvasPlayerHealth").transform.GetChild(0).gameObject.SetActive(false);
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).transform.GetChild(0).gameObject.SetActive(false);
             ball_prtl.SetActive(false);
             print("health activity false.........");
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = false;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;//level shifting//level shifting//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = false;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = false;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = false;
             print("after setting exit from area:::::::::::::");
         }
     
@@ -100,20 +100,20 @@ public class GameOver : MonoBehaviour {
         }
         if (other.gameObject.tag == "Area")
         {
-            GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(true);//level shifting
+            GameObject.Find("CanvasInput").transform.GetChild(0).transform.Find("btnShield").gameObject.SetActive(true);
             stop_ball = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>();
             stop_ball.start_bullet();
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;//level shifting
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(0).transform.GetChild(0).GetComponent<Target_fire>().enabled = true;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Tower1").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;
         }
         if (other.gameObject.tag == "Area2")
         {
-            stop_target = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();//level shifting
-            stop_target.start_health();//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = true;//level shifting
-            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;//level shifting
+            stop_target = GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>();
+            stop_target.start_health();
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<Target2>().enabled = true;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(0).GetComponent<LookAt_Target>().enabled = true;
+            GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("TowerShock").transform.Find("Machine").GetChild(1).GetComponent<Target_>().enabled = true;
         }
 
         if (other.gameObject.tag == "Trajery")
@@ -135,7 +135,7 @@ public class GameOver : MonoBehaviour {
                 Box_get = true;
                 Destroy(other.gameObject);
                 
-                Destroy(GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Gate").transform.Find("Gate1").transform.GetChild(0).gameObject);//level shifting
+                Destroy(GameObject.Find("Level" + GameLoader.CurrentLevel).transform.Find("L" + GameLoader.CurrentLevel).transform.Find("Gate").transform.Find("Gate1").transform.GetChild(0).gameObject);
             }
             else
             {
@@ -188,7 +188,7 @@ public class GameOver : MonoBehaviour {
         {
             if (texture1_get)
             {
-                other.gameObject.GetComponent<ElevatorMove2>().enabled = true;//level shifting
+                other.gameObject.GetComponent<ElevatorMove2>().enabled = true;
             }
             else
             {
@@ -213,7 +213,7 @@ public class GameOver : MonoBehaviour {
         {
             if (texture2_get)
             {
-                other.gameObject.GetComponent<ElevatorMove2>().enabled = true;//level shifting
+                other.gameObject.GetComponent<ElevatorMove2>().enabled = true;
             }
             else
             {
@@ -240,7 +240,7 @@ public class GameOver : MonoBehaviour {
             {
                 // The third obstacle responds by having its Rigidbody mass set to zero, not by
                 // enabling ElevatorMove2 like obstacles 1 and 2.
-                other.gameObject.GetComponent<Rigidbody>().mass = 0.0f;//level shifting
+                other.gameObject.GetComponent<Rigidbody>().mass = 0.0f;
             }
             else
             {
@@ -268,7 +268,7 @@ public class GameOver : MonoBehaviour {
         Trajery_get = false;
         Gate_get = false;
         ball_value = 0;
-        health_tower = false;//level shifting
+        health_tower = false;
     }
     public static bool flag_part = true;
     /// <summary>
@@ -297,29 +297,29 @@ public class GameOver : MonoBehaviour {
             ball_mat.SetColor("_EmissionColor", yellow);
             // Enabling the parent's TextureFloorUp and turning the pickup's collider solid means
             // the same pickup cannot fire its trigger again.
-            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;//level shifting
-            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;//level shifting
+            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;
+            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;
         }
         else if (ball_value == 2)
         {
             ball.GetComponent<Renderer>().material.mainTexture = ball_t2;
             ball_mat.SetColor("_EmissionColor", pink);
-            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;//level shifting
-            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;//level shifting
+            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;
+            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;
         }
         else if (ball_value == 3)
         {
             // Value 3 keeps the emission colour; it has no colour of its own.
             ball.GetComponent<Renderer>().material.mainTexture = ball_t3;
-            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;//level shifting
-            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;//level shifting
+            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;
+            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;
         }
         else if (ball_value == 4)
         {
             ball.GetComponent<Renderer>().material.mainTexture = ball_trajery;
             ball_mat.SetColor("_EmissionColor", blue);
-            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;//level shifting
-            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;//level shifting
+            cont_gameobject.transform.parent.gameObject.GetComponent<TextureFloorUp>().enabled=true;
+            cont_gameobject.GetComponent<BoxCollider>().isTrigger = false;
         }
 
     }
