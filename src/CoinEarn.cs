@@ -52,7 +52,7 @@ public class CoinEarn : MonoBehaviour {
 		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtlevelno").GetComponent<Text>().text=""+GameLoader.CurrentLevel;
 		timeText = GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txttimer").GetComponent<Text>();
 		timeText.text = "Time..";
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text=""+"0"+"/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text="0/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
 		health = GameLoader.BallHealth [GameLoader.CurrentLevel - 1];
 		// The slider spans zero to the level's starting health, set here before any damage is
 		// taken.
@@ -188,9 +188,8 @@ public class CoinEarn : MonoBehaviour {
 		isLevelFinish = true;
 
 		float LevelFinishNeededDiamond_value = GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
-		float count_val = count;
 		// A level that needs zero coins divides by zero here and gives Infinity or NaN.
-		per_pickup = (count_val*100)/LevelFinishNeededDiamond_value;
+		per_pickup = (count*100)/LevelFinishNeededDiamond_value;
 		float per_earnpickup = (per_pickup*pickup_ratio)/100;
 		float time_limit = GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel-1];
 		float pltime = TimerText.timerc;
@@ -205,8 +204,7 @@ public class CoinEarn : MonoBehaviour {
 
 		}
 		float bhealth = GameLoader.BallHealth[GameLoader.CurrentLevel-1];
-		float cal_health = health;
-		per_health = (cal_health * 100)/bhealth;
+		per_health = (health * 100)/bhealth;
 		float per_earnhealth = (per_health * health_ratio) / 100;
 
 		total_per_earn = per_earntime + per_earnpickup + per_earnhealth;

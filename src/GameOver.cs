@@ -143,7 +143,7 @@ public class GameOver : MonoBehaviour {
                 // and sets isCanvasOn. None of them hides the panel again.
                 isCanvasOn = true;
                 GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
-                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
                 GameObject.Find("CavasInstruction").transform.GetChild(0).gameObject.SetActive(true);
                 msg_.text="Please change the ball..............";
             }
@@ -160,7 +160,7 @@ public class GameOver : MonoBehaviour {
                 {
                     isCanvasOn = true;
                     GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
-                    GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+                    GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
                     GameObject.Find("CavasInstruction").transform.GetChild(0).gameObject.SetActive(true);                    
                     msg_.text = "Please collect the key..............";
                 }
@@ -170,7 +170,7 @@ public class GameOver : MonoBehaviour {
             {
                 isCanvasOn = true;
                 GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
-                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
                 GameObject.Find("CavasInstruction").transform.GetChild(0).gameObject.SetActive(true);
                 msg_.text = "Please change the ball and then collect key..............";
             }
@@ -194,7 +194,7 @@ public class GameOver : MonoBehaviour {
             {
                 isCanvasOn = true;
                 GameObject.Find("Player").GetComponent<Rigidbody>().velocity =Vector3.zero;
-                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
                 GameObject.Find("CavasInstruction").transform.GetChild(0).gameObject.SetActive(true);
                 msg_.text = "Please change the ball..............";
             }
@@ -219,7 +219,7 @@ public class GameOver : MonoBehaviour {
             {
                 isCanvasOn = true;
                 GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
-                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+                GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
                 GameObject.Find("CavasInstruction").transform.GetChild(0).gameObject.SetActive(true);
                 msg_.text = "Please change the ball..............";
             }

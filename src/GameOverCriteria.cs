@@ -24,7 +24,7 @@ public class GameOverCriteria : MonoBehaviour {
 		timeText.text = "Time..";
 		print ("Level Number:::::::::"+(GameLoader.CurrentLevel-1));
 		print ("Total get diamonds......."+GameLoader.LevelFinishNeededDiamond [GameLoader.CurrentLevel - 1]);
-		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text=""+"0"+"/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
+		GameObject.Find ("CanvasInput").transform.Find ("Canvas").transform.Find("txtScore").GetComponent<Text>().text="0/"+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel-1];
 	}
 
 

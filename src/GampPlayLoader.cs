@@ -77,7 +77,7 @@ public class GampPlayLoader : MonoBehaviour {
 		GameObject.Find ("Player").transform.Find("Colli_").GetComponent<CheckPointPuchase>().False_tag();
 		GameObject.Find ("Player").transform.Find("Colli_").GetComponent<SphereCollider>().enabled = true;
 		print("from setAllNewStart() gameover and level check.....");
-		GameObject.Find ("Player").GetComponent<Rigidbody> ().velocity = new Vector3 (0f, 0f, 0f);
+		GameObject.Find ("Player").GetComponent<Rigidbody> ().velocity = Vector3.zero;
 		GameObject.Find ("Player").GetComponent<Rigidbody> ().Sleep();
 
 		// Sets time back to normal so a pause or game over from the last run does not freeze the
@@ -137,7 +137,7 @@ public class GampPlayLoader : MonoBehaviour {
 
 			}
 
-			t_text.text = ""+ConvertTimeToString(GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel -1]);
+			t_text.text = ConvertTimeToString(GameLoader.LevelFinishTimeLimite[GameLoader.CurrentLevel -1]);
 			p_text.text = ""+GameLoader.LevelFinishNeededDiamond[GameLoader.CurrentLevel -1];
 			// The fixed "50%" matches the half-health rule above.
 			h_text.text = "50%";

@@ -24,7 +24,7 @@ public class Target_fire : MonoBehaviour {
 	/// the physics step, so the new mass takes effect.
 	/// </summary>
 	public void spwn_bullet(){
-		GameObject clone = Instantiate (ball, transform.position, Quaternion.identity) as GameObject;
+		GameObject clone = Instantiate (ball, transform.position, Quaternion.identity);
 		clone.GetComponent<Rigidbody> ().AddForce (transform.TransformDirection (Vector3.forward) * speed);
 		clone.GetComponent<Rigidbody> ().mass = Value_mass;
 	}

@@ -19,7 +19,7 @@ public class TextureFloorUp : MonoBehaviour {
         firstPrtl.SetActive(false);
         secondPrtl.SetActive(true);
 
-        print(string.Empty + (gameObject.transform.position.y<=EndPoint) );
+        print(gameObject.transform.position.y<=EndPoint);
         // Checks localPosition, while the line above prints world position; these differ when
         // parented.
         if ((transform.localPosition.y<=EndPoint)){

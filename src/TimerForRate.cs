@@ -17,8 +17,7 @@ public class TimerForRate : MonoBehaviour
     }
     private void setGetRate()
     {
-        float timer = TimerText.timerc;
-        string strTime = string.Empty + ConvertTimeToString(timer);
+        string strTime = ConvertTimeToString(TimerText.timerc);
         // Rounding through "mm:ss" drops the fraction, so whole-second matches can hit; each rate
         // prints on every frame of that second.
         float getTime = ConverStringToTime(strTime);

@@ -13,7 +13,7 @@ public class UIInstruction : MonoBehaviour
         Time.timeScale = 0;
         // Sleeping the rigidbody stops the player from rolling while instructions are shown.
         GameObject.Find("Player").GetComponent<Rigidbody>().Sleep();
-        GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+        GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
         GameObject.Find("Main Camera").gameObject.GetComponent<CameraFollow>().enabled = false;
         GameObject.Find("CanvasInput").transform.GetChild(0).gameObject.SetActive(false);
         print("Instruction canv...");
@@ -29,7 +29,7 @@ public class UIInstruction : MonoBehaviour
         // Undoes the pause and re-shows the input canvas hidden in OnEnable.
         Time.timeScale = 1.0f;
         this.gameObject.SetActive(false);
-        GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 0));
+        GameObject.Find("Player").GetComponent<Rigidbody>().AddForce(Vector3.zero);
         GameObject.Find("Main Camera").gameObject.GetComponent<CameraFollow>().enabled = true;
         GameObject.Find("CanvasInput").transform.GetChild(0).gameObject.SetActive(true);
 

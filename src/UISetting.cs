@@ -123,14 +123,12 @@ public class UISetting : MonoBehaviour
     /// </summary>
     public void OnSoundValueChanged()
     {
-        float Value = sound.value;
-        PlayerPrefs.SetFloat(PPs.SOUNDVOLUME, Value);
+        PlayerPrefs.SetFloat(PPs.SOUNDVOLUME, sound.value);
         PlayerPrefs.Save();
     }
     public void OnMusicValueChanged()
     {
-        float Value = music.value;
-        PlayerPrefs.SetFloat(PPs.MUSICVOLUME, Value);
+        PlayerPrefs.SetFloat(PPs.MUSICVOLUME, music.value);
         PlayerPrefs.Save();
     }
     public void OnClickInputToggle()
